@@ -1,0 +1,44 @@
+using UnityEngine;
+
+public class CAR : MonoBehaviour
+{
+    public bool fix;
+
+    public float dis = 10;
+
+    void Start() {
+
+    }
+
+    void Update()
+    {
+        if(fix)
+        {
+            // Turns toward yaw 180 at up to 20 degrees per second, keeping pitch and roll as they
+            // are.
+            var targetAngles = Quaternion.RotateTowards(transform.rotation, Quaternion.Euler(transform.eulerAngles.x, 180, transform.eulerAngles.z), 20 * Time.deltaTime).eulerAngles;
+            if (Mathf.Abs(transform.eulerAngles.y-180)>0.5f)
+            {
+                // Sets angular velocity so one frame covers this step; the 0.5 degree dead zone
+                // stops jitter near the target.
+                GetComponent<Rigidbody>().angularVelocity = (targetAngles - transform.eulerAngles) / (20 * Time.deltaTime);
+            }
+            else
+            {
+                GetComponent<Rigidbody>().angularVelocity = Vector3.zero;
+            }
+         
+        }
+
+        if (Input.GetKeyDown(KeyCode.H)) 
+        {
+            fix = true;
+        }
+        if (Input.GetKeyUp(KeyCode.H))
+        {
+            // Clears spin on release so the body does not keep turning.
+            GetComponent<Rigidbody>().angularVelocity = Vector3.zero;
+            fix = false;
+        }
+    }
+}

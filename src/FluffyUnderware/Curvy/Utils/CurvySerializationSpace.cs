@@ -1,0 +1,12 @@
+namespace FluffyUnderware.Curvy.Utils
+{
+    /// <summary>
+    /// Coordinate space used when reading or writing spline data.
+    /// </summary>
+    public enum CurvySerializationSpace
+    {
+        World,
+        Self,
+        WorldSpline
+    }
+}

@@ -1,0 +1,19 @@
+using UnityEngine;
+
+public class NextLevelIsUnlock : MonoBehaviour
+{
+    void Start()
+    {
+        CheckShow();
+    }
+
+    public void CheckShow()
+    {
+        var nextEnergy = Main.GetLevelData(Main.Sington().GetUserData().nowlevel + 1);
+        // Only hides when there is no next level or it is already unlocked.
+        if (nextEnergy.IsNullOrEmpty() || nextEnergy.isunlock)
+        {
+            gameObject.SetActive(false);
+        }
+    }
+}
