@@ -782,7 +782,7 @@ public class CarInput : MonoBehaviour {
 
     public void StartDrifting()
     {
-
+        car.StartDrifting();
     }
     public void StopDrifting()
     {

@@ -93,7 +93,7 @@ public class InGameUI : MonoBehaviour {
 	private void BackGarage(bool initLevelSelect) 
 	{
 		Garage.initWidgets = initLevelSelect;
-		Garage.initWidgetType = initLevelSelect ? WidgetName.LevelSelecter : WidgetName.Garage;
+		Garage.initWidgetType = initLevelSelect ? WidgetName.LevelSelectPanel : WidgetName.None;
 		
 		TimeManager.scale = 1;
 		ChangeScene.StartChange("Grage",2f);

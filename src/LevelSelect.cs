@@ -1,7 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
 using GameDataEditor;
-using DataMixerNS;
 using UnityEngine.UI;
 using System;
 using PromotSystem;

@@ -32,7 +32,7 @@ public class ModeShow : MonoBehaviour {
 	
 	public void StartGame()
 	{
-		ChangeScene.StartChange("Loading",2f);
+		Loading.LoadIngameScene();
 	}
 
 	public void Back()

@@ -66,7 +66,7 @@ public class TouchPlanel : MonoBehaviour {
 	void DealTouch(Vector2 touchePosition,Toucher startToucer)
 	{
 
-		if(hasAvailbale && InGame.single.gameState != GameState.Gaming){
+		if(hasAvailbale && InGame.single.gameState != InGame.GameState.Run){
 			return;
 		}
 
