@@ -1,0 +1,185 @@
+using System;
+using UnityEngine;
+using System.Collections.Generic;
+
+namespace GameDataEditor
+{
+	/// <summary>
+	/// A road prop (schema RoadProps): what hitting or collecting it gives and how it slows the car.
+	/// </summary>
+	[Serializable]
+	public class GDERoadPropsData : IGDEData, IGDEPropertyName, IGDEPropertyEnglishName, IGDEPropertyScore,
+		IGDEPropertyNosadd, IGDEPropertyPoint, IGDEPropertySpeedChange, IGDEPropertyMass
+	{
+		public GDERoadPropsData() : base()
+		{
+			_key = string.Empty;
+		}
+
+		#region Variables (with public access to accessors)
+		[SerializeField]
+		string _name;
+		[SerializeField]
+		string _EnglishName;
+		[SerializeField]
+		int _score;
+		[SerializeField]
+		float _nosadd;
+		[SerializeField]
+		int _point;
+		[SerializeField]
+		float _speedChange;
+		[SerializeField]
+		float _mass;
+		#endregion
+
+		#region Accessor
+
+		#region name
+		static string nameKey = "name";
+		public string name
+		{
+			get{ return _name; }
+			set
+			{
+				if ( _name != value )
+				{
+					_name = value;
+					GDEDataManager.SetString( _key + "_" + nameKey, _name );
+				}
+			}
+		}
+		#endregion
+
+		#region EnglishName
+		static string EnglishNameKey = "EnglishName";
+		public string EnglishName
+		{
+			get{ return _EnglishName; }
+			set
+			{
+				if ( _EnglishName != value )
+				{
+					_EnglishName = value;
+					GDEDataManager.SetString( _key + "_" + EnglishNameKey, _EnglishName );
+				}
+			}
+		}
+		#endregion
+
+		#region score
+		static string scoreKey = "score";
+		public int score
+		{
+			get{ return _score; }
+			set
+			{
+				if ( _score != value )
+				{
+					_score = value;
+					GDEDataManager.SetInt( _key + "_" + scoreKey, _score );
+				}
+			}
+		}
+		#endregion
+
+		#region nosadd
+		static string nosaddKey = "nosadd";
+		public float nosadd
+		{
+			get{ return _nosadd; }
+			set
+			{
+				if ( _nosadd != value )
+				{
+					_nosadd = value;
+					GDEDataManager.SetFloat( _key + "_" + nosaddKey, _nosadd );
+				}
+			}
+		}
+		#endregion
+
+		#region point
+		static string pointKey = "point";
+		public int point
+		{
+			get{ return _point; }
+			set
+			{
+				if ( _point != value )
+				{
+					_point = value;
+					GDEDataManager.SetInt( _key + "_" + pointKey, _point );
+				}
+			}
+		}
+		#endregion
+
+		#region speedChange
+		static string speedChangeKey = "speedChange";
+		public float speedChange
+		{
+			get{ return _speedChange; }
+			set
+			{
+				if ( _speedChange != value )
+				{
+					_speedChange = value;
+					GDEDataManager.SetFloat( _key + "_" + speedChangeKey, _speedChange );
+				}
+			}
+		}
+		#endregion
+
+		#region mass
+		static string massKey = "mass";
+		public float mass
+		{
+			get{ return _mass; }
+			set
+			{
+				if ( _mass != value )
+				{
+					_mass = value;
+					GDEDataManager.SetFloat( _key + "_" + massKey, _mass );
+				}
+			}
+		}
+		#endregion
+
+		#endregion
+
+		public override void LoadFromDict( string dataKey, Dictionary<string,object> dict )
+		{
+			_key = dataKey;
+			if (dict == null)
+			{
+				LoadFromSavedData( dataKey );
+			}
+			else
+			{
+				dict.TryGetString( nameKey, out _name );
+				dict.TryGetString( EnglishNameKey, out _EnglishName );
+				dict.TryGetInt( scoreKey, out _score );
+				dict.TryGetFloat( nosaddKey, out _nosadd );
+				dict.TryGetInt( pointKey, out _point );
+				dict.TryGetFloat( speedChangeKey, out _speedChange );
+				dict.TryGetFloat( massKey, out _mass );
+
+				LoadFromSavedData( dataKey );
+			}
+		}
+
+		public override void LoadFromSavedData( string dataKey )
+		{
+			_key = dataKey;
+			_name = GDEDataManager.GetString( _key + "_" + nameKey, _name );
+			_EnglishName = GDEDataManager.GetString( _key + "_" + EnglishNameKey, _EnglishName );
+			_score = GDEDataManager.GetInt( _key + "_" + scoreKey, _score );
+			_nosadd = GDEDataManager.GetFloat( _key + "_" + nosaddKey, _nosadd );
+			_point = GDEDataManager.GetInt( _key + "_" + pointKey, _point );
+			_speedChange = GDEDataManager.GetFloat( _key + "_" + speedChangeKey, _speedChange );
+			_mass = GDEDataManager.GetFloat( _key + "_" + massKey, _mass );
+		}
+	}
+}

@@ -1,0 +1,35 @@
+using GameDataEditor;
+using UnityEngine;
+
+/// <summary>
+/// The rewards for finishing levels: a level with a score pays its levelRewardItems (their coins)
+/// once, then is marked hadRewarded.
+/// </summary>
+public class LevelSelectRewardTypes : MonoBehaviour
+{
+    public LevelSelect levelSelect;
+
+    public static void CheckRewardItems(GDELevelDataData level)
+    {
+        if (level.score <= 0 || level.hadRewarded || level.levelRewardItems.Count == 0)
+        {
+            return;
+        }
+        for (int i = 0; i < level.levelRewardItems.Count; i++)
+        {
+            Main.Sington().ChangeCoin(level.levelRewardItems[i].coin);
+        }
+        level.hadRewarded = true;
+    }
+
+    /// <summary>Pays what the finished levels still owe, then places the map on the current level.</summary>
+    public void DetectLevelFinishReward()
+    {
+        for (int i = 0; i < levelSelect.levelDatas.Count; i++)
+        {
+            CheckRewardItems(levelSelect.levelDatas[i]);
+        }
+        levelSelect.DelayFreshMapPosition();
+        levelSelect.FreshMapPositionOver();
+    }
+}

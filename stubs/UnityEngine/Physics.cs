@@ -1,0 +1,124 @@
+// Stand-in for the Unity engine (UnityEngine): physics components that keep what is written (nothing is simulated).
+using System;
+
+namespace UnityEngine
+{
+    [Flags]
+    public enum RigidbodyConstraints
+    {
+        None = 0, FreezePositionX = 2, FreezePositionY = 4, FreezePositionZ = 8, FreezeRotationX = 16, FreezeRotationY = 32,
+        FreezeRotationZ = 64, FreezePosition = 14, FreezeRotation = 112, FreezeAll = 126
+    }
+
+    public enum RigidbodyInterpolation { None, Interpolate, Extrapolate }
+
+    public sealed class Rigidbody : Component
+    {
+        public Vector3 velocity, angularVelocity, centerOfMass;
+        public float mass = 1, maxAngularVelocity = 7, angularDrag = 0.05f;
+        public bool isKinematic;
+        public RigidbodyConstraints constraints;
+        public RigidbodyInterpolation interpolation;
+        internal Vector3 torque;   // the sum of AddTorque calls, kept as given
+
+        public void Sleep() { velocity = angularVelocity = Vector3.zero; }
+        public void AddTorque(Vector3 torque) { this.torque += torque; }
+    }
+
+    public class Collider : Component
+    {
+        public bool isTrigger;
+        public bool enabled = true;
+
+        public Rigidbody attachedRigidbody { get { return GetComponentInParent<Rigidbody>(); } }
+    }
+
+    public sealed class BoxCollider : Collider
+    {
+        public Vector3 center, size = Vector3.one;
+    }
+
+    /// <summary>Passed to OnCollisionEnter/Exit by EngineHost.Contact.</summary>
+    public class Collision
+    {
+        internal Collision(Collider self, Collider other)
+        {
+            collider = other;
+            contacts = new[] { new ContactPoint { thisCollider = self, otherCollider = other, point = (self.transform.position + other.transform.position) * 0.5f } };
+        }
+
+        public Collider collider { get; private set; }
+        public ContactPoint[] contacts { get; private set; }
+        public GameObject gameObject { get { return collider.gameObject; } }
+        public Transform transform { get { return collider.transform; } }
+    }
+
+    public struct ContactPoint
+    {
+        public Collider thisCollider { get; internal set; }
+        public Collider otherCollider { get; internal set; }
+        public Vector3 point { get; internal set; }
+    }
+
+    public struct WheelFrictionCurve
+    {
+        public float stiffness;
+    }
+
+    public struct WheelHit
+    {
+        public Collider collider;
+        public Vector3 point, forwardDir, sidewaysDir;
+        public float forwardSlip, sidewaysSlip;
+    }
+
+    /// <summary>Grounded on the collider the host sets (EngineHost.SetWheelGround); speeds come from the attached Rigidbody.</summary>
+    public sealed class WheelCollider : Collider
+    {
+        internal Collider ground;
+        public Vector3 center;
+        public float radius = 0.5f, suspensionDistance = 0.3f, steerAngle, motorTorque, brakeTorque;
+        public WheelFrictionCurve forwardFriction = new WheelFrictionCurve { stiffness = 1 }, sidewaysFriction = new WheelFrictionCurve { stiffness = 1 };
+
+        public bool isGrounded { get { return ground != null; } }
+
+        /// <summary>Revolutions per minute for the attached Rigidbody's speed along the wheel.</summary>
+        public float rpm
+        {
+            get
+            {
+                Rigidbody r = attachedRigidbody;
+                return r == null || radius <= 0 ? 0 : Vector3.Dot(r.velocity, transform.forward) / (2 * Mathf.PI * radius) * 60;
+            }
+        }
+
+        /// <summary>The ground contact below the wheel; the sideways slip is the Rigidbody's sideways speed.</summary>
+        public bool GetGroundHit(out WheelHit hit)
+        {
+            hit = new WheelHit();
+            if (ground == null) return false;
+            Rigidbody r = attachedRigidbody;
+            hit.collider = ground;
+            hit.point = transform.TransformPoint(center) - transform.up * radius;
+            hit.forwardDir = transform.forward;
+            hit.sidewaysDir = transform.right;
+            hit.sidewaysSlip = r == null ? 0 : Vector3.Dot(r.velocity, hit.sidewaysDir);
+            return true;
+        }
+    }
+
+    public struct RaycastHit
+    {
+        public float distance { get; set; }
+    }
+
+    public static class Physics
+    {
+        /// <summary>There is no physics scene: nothing is hit.</summary>
+        public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hitInfo, float maxDistance = Mathf.Infinity, int layerMask = -5)
+        {
+            hitInfo = new RaycastHit();
+            return false;
+        }
+    }
+}
