@@ -6,7 +6,7 @@ namespace UnityEngine
 {
     public sealed class AudioClip : Object { }
 
-    /// <summary>No sound device: playing is a flag.</summary>
+    /// <summary>No sound device: playing is a flag, and a missing clip plays nothing.</summary>
     public sealed class AudioSource : Behaviour
     {
         public AudioClip clip;
@@ -14,7 +14,7 @@ namespace UnityEngine
         public bool loop;
         bool playing;
 
-        public bool isPlaying { get { return playing; } }
+        public bool isPlaying { get { return playing && clip != null; } }
         public void Play() { playing = true; }
         public void Stop() { playing = false; }
     }
