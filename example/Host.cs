@@ -64,6 +64,7 @@ public static class Host
             case "axis": EngineHost.SetAxis(arg, Number(words[2])); break;
             case "tilt": EngineHost.SetAcceleration(new Vector3(Number(arg), 0, 0)); break;
             case "swipe": Swipe(arg); break;
+            case "drag": Find(arg).GetComponent<EnhancedUI.EnhancedScroller.EnhancedScroller>().Drag((int)Number(words[2])); break;
             case "touch": Contact(arg, true); break;
             case "leave": Contact(arg, false); break;
             case "ground": Ground(arg == "on"); break;
@@ -83,15 +84,30 @@ public static class Host
         return float.Parse(s, CultureInfo.InvariantCulture);
     }
 
-    /// <summary>The active object of that name; the last one made wins, as the newest panel is on top.</summary>
+    /// <summary>
+    /// The shown object of that name, or of that path of names ("level3/Join"); the last one made
+    /// wins, as the newest panel is on top.
+    /// </summary>
     public static GameObject Find(string name)
     {
-        var found = UnityEngine.Object.FindObjectsOfType<Transform>().LastOrDefault(t => t.name == name);
+        var path = name.Split('/');
+        var found = Shown<Transform>().LastOrDefault(t => IsAt(t, path, path.Length - 1));
         if (found == null)
         {
             throw new ArgumentException("no active object named " + name);
         }
         return found.gameObject;
+    }
+
+    static bool IsAt(Transform t, string[] path, int i)
+    {
+        return t != null && t.name == path[i] && (i == 0 || IsAt(t.parent, path, i - 1));
+    }
+
+    /// <summary>Active objects a player can see: UI tweens hide panels by scaling them to 0.</summary>
+    static IEnumerable<T> Shown<T>() where T : Component
+    {
+        return UnityEngine.Object.FindObjectsOfType<T>().Where(c => c.transform.lossyScale.x != 0);
     }
 
     static void Swipe(string direction)
@@ -131,11 +147,11 @@ public static class Host
     {
         var text = new StringBuilder();
         text.AppendLine("scene: " + Application.loadedLevelName);
-        foreach (var t in UnityEngine.Object.FindObjectsOfType<Text>().Where(t => !string.IsNullOrEmpty(t.text)))
+        foreach (var t in Shown<Text>().Where(t => !string.IsNullOrEmpty(t.text)))
         {
             text.AppendLine("  " + t.name + ": " + t.text.Replace("\n", " "));
         }
-        var panels = UnityEngine.Object.FindObjectsOfType<Transform>().Where(t => t.name.EndsWith("Panel")).Select(t => t.name);
+        var panels = Shown<Transform>().Where(t => t.name.EndsWith("Panel")).Select(t => t.name);
         text.AppendLine("panels: " + string.Join(", ", panels));
         var user = Main.Sington().GetUserData();
         text.AppendLine("coins: " + user.coin + "  car: " + Main.Sington().nowCar + "  level: " + Main.Sington().nowLevel);

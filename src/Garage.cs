@@ -875,9 +875,9 @@ public class Garage : SDKComponent
         }
         else if (customType == GarageState.UpgradeCustom)
         {
-            // Upgrade counts as having something left while nowLevel is below maxLevel. Types not
-            // listed here log an error and return false.
-            if (this.GetNowCar().nowLevel < this.GetNowCar().maxLevel)
+            // Upgrade counts as having something left while nowLevel is below the last level,
+            // maxLevel-1. Types not listed here log an error and return false.
+            if (this.GetNowCar().nowLevel < this.GetNowCar().maxLevel - 1)
                 return true;
         }
 
