@@ -67,7 +67,8 @@ public static class Host
             case "drag": Find(arg).GetComponent<EnhancedUI.EnhancedScroller.EnhancedScroller>().Drag((int)Number(words[2])); break;
             case "touch": Contact(arg, true); break;
             case "leave": Contact(arg, false); break;
-            case "ground": Ground(arg == "on"); break;
+            case "ground": Ground(arg == "on", words.Length > 2 ? words[2] : null); break;
+            case "slide": Find(arg).GetComponent<Slider>().value = Number(words[2]); break;
             case "speed":
                 var car = InGame.single.GetCarInput();
                 car.Rigid.velocity = car.transform.forward * Number(arg);
@@ -133,9 +134,11 @@ public static class Host
         }
     }
 
-    static void Ground(bool on)
+    /// <summary>The car's wheels touch the named ground, or the first one, or nothing.</summary>
+    static void Ground(bool on, string name)
     {
-        var ground = on ? UnityEngine.Object.FindObjectsOfType<global::Ground>().First().GetComponent<Collider>() : null;
+        var ground = !on ? null : name != null ? Find(name).GetComponent<Collider>()
+            : UnityEngine.Object.FindObjectsOfType<global::Ground>().First().GetComponent<Collider>();
         foreach (var wheel in InGame.single.GetCarInput().GetVehicleController().Wheels)
         {
             EngineHost.SetWheelGround(wheel.Collider, ground);
@@ -147,12 +150,17 @@ public static class Host
     {
         var text = new StringBuilder();
         text.AppendLine("scene: " + Application.loadedLevelName);
-        foreach (var t in Shown<Text>().Where(t => !string.IsNullOrEmpty(t.text)))
+        foreach (var t in Shown<Text>().Where(t => t.enabled && !string.IsNullOrEmpty(t.text)))
         {
             text.AppendLine("  " + t.name + ": " + t.text.Replace("\n", " "));
         }
         var panels = Shown<Transform>().Where(t => t.name.EndsWith("Panel")).Select(t => t.name);
         text.AppendLine("panels: " + string.Join(", ", panels));
+        var camera = UnityEngine.Object.FindObjectsOfType<SmoothFollow>().FirstOrDefault();
+        if (camera != null)
+        {
+            text.AppendLine("camera: " + camera.pointList[camera.nowIndex].name);
+        }
         var user = Main.Sington().GetUserData();
         text.AppendLine("coins: " + user.coin + "  car: " + Main.Sington().nowCar + "  level: " + Main.Sington().nowLevel);
         return text.ToString();
