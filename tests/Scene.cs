@@ -1,5 +1,7 @@
+using System;
 using System.Linq;
 using System.Reflection;
+using GameDataEditor;
 using UnityEngine;
 using Xunit;
 
@@ -10,11 +12,17 @@ public abstract class HostTest
 {
     protected HostTest(bool editor = false)
     {
+        StartHost(editor, null);
+    }
+
+    /// <summary>A new run of the host in the garage, on the given PlayerPrefs file (null: a new install kept in memory).</summary>
+    protected static void StartHost(bool editor, string prefsFile)
+    {
         DG.Tweening.DOTween.KillAll();
         // A new install: the game's session hub loads the data and the saved progress again.
         typeof(Main).GetField("single", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
         Garage.initWidgets = false;
-        Host.Start(editor, null);
+        Host.Start(editor, prefsFile);
     }
 
     protected static string Run(params string[] lines)
@@ -25,5 +33,25 @@ public abstract class HostTest
     protected static string TextOf(string name)
     {
         return Host.Find(name).GetComponent<UnityEngine.UI.Text>().text;
+    }
+
+    /// <summary>Whether a player sees an active object of that name or path.</summary>
+    protected static bool Shown(string name)
+    {
+        try
+        {
+            Host.Find(name);
+            return true;
+        }
+        catch (ArgumentException)
+        {
+            return false;
+        }
+    }
+
+    /// <summary>The player's saved record: coins, chosen car and level, medals.</summary>
+    protected static GDEUserData User
+    {
+        get { return Main.Sington().GetUserData(); }
     }
 }
