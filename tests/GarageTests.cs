@@ -411,6 +411,43 @@ public class GarageTests : HostTest
     }
 
     [Fact]
+    public void TweenGroupsRunAtTimeScaleZeroAndChainToTheNextGroup()
+    {
+        var first = Build.Add<milaTor.Widget.UITween>("First");
+        var next = Build.Add<UITween_OldVersion.UITween_OldVersion>("Next");
+        foreach (var tween in new UITween_OldVersion.UITween_OldVersion[] { first, next })
+        {
+            tween.tweenType = UITween_OldVersion.UITween_OldVersion.UITweenType.uiScale;
+            tween.showStartScale = tween.hideScale = Vector3.zero;
+            tween.showTargetScale = Vector3.one;
+            tween.showTime = tween.hideTime = 0.3f;
+        }
+        first.tweenName = "First";
+        next.tweenName = "Next";
+        first.useTweenOverCall = true;
+        first.ShowOverNextIDToPlayer = "Next";
+        first.showOverIsUseShow = true;
+        Run("wait 0.1");
+        TimeManager.scale = 0;
+
+        milaTor.Widget.UITween.SetTweenHide("First");
+        UITween_OldVersion.UITween_OldVersion.SetTweenHide("Next");
+        milaTor.Widget.UITween.ShowTween("First", false);
+        Run("wait 0.2");
+        Assert.InRange(first.transform.localScale.x, 0.1f, 0.9f);
+        Assert.Equal(Vector3.zero, next.transform.localScale);
+        Run("wait 0.5");
+        Assert.Equal(Vector3.one, first.transform.localScale);
+        Assert.Equal(Vector3.one, next.transform.localScale);
+
+        UITween_OldVersion.UITween_OldVersion.HideTween("Next");
+        milaTor.Widget.UITween.SetTweenShow("First");
+        Run("wait 0.4");
+        Assert.Equal(Vector3.zero, first.transform.localScale);
+        Assert.Equal(Vector3.zero, next.transform.localScale);
+    }
+
+    [Fact]
     public void ProgressLastsIntoANewRunOfTheHost()
     {
         string prefs = Path.Combine(Path.GetTempPath(), "garage-" + System.Guid.NewGuid().ToString("N") + ".prefs");
