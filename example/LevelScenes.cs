@@ -25,17 +25,6 @@ public static class LevelScenes
         }
     }
 
-    /// <summary>Stands for a button's persistent call GameObject.SetActive(false) on a panel.</summary>
-    public class CloseCall : MonoBehaviour
-    {
-        public GameObject panel;
-
-        public void Close()
-        {
-            panel.SetActive(false);
-        }
-    }
-
     static void LevelScene()
     {
         BuildLevelScene();
@@ -244,10 +233,7 @@ public static class LevelScenes
             Build.Text("BreakMode", panel.transform, "Break mode: break the road items and collect the stars on the way to the finish.").gameObject,
             Build.Text("TimeBreakMode", panel.transform, "Timed break mode: break the road items and collect the stars before the time runs out.").gameObject,
         };
-        var close = Build.Button("Close", panel.transform);
-        var call = close.gameObject.AddComponent<CloseCall>();
-        call.panel = panel;
-        close.onClick.AddListener(call.Close);
+        Build.Button("Close", panel.transform, () => panel.SetActive(false));
         return panel;
     }
 
