@@ -21,10 +21,10 @@ namespace DG.Tweening
         }
 
         /// <summary>Kills every tween (for a host resetting the engine between runs).</summary>
-        public static int KillAll(bool complete = false)
+        public static int KillAll()
         {
             var all = TweenManager.tweens.FindAll(t => t.alive);
-            foreach (Tween t in all) t.Finish(complete);
+            foreach (Tween t in all) t.Finish(false);
             return all.Count;
         }
 
@@ -33,17 +33,13 @@ namespace DG.Tweening
             return Kill(targetOrId, true);
         }
 
-        public static int Play(object targetOrId)
-        {
-            var found = TweenManager.Find(targetOrId);
-            foreach (Tween t in found) t.playing = true;
-            return found.Count;
-        }
+        public static int Play(object targetOrId) { return SetPlaying(targetOrId, true); }
+        public static int Pause(object targetOrId) { return SetPlaying(targetOrId, false); }
 
-        public static int Pause(object targetOrId)
+        static int SetPlaying(object targetOrId, bool playing)
         {
             var found = TweenManager.Find(targetOrId);
-            foreach (Tween t in found) t.playing = false;
+            foreach (Tween t in found) t.playing = playing;
             return found.Count;
         }
 

@@ -227,11 +227,6 @@ namespace DG.Tweening
             if (local) tr.localRotation = q;
             else tr.rotation = q;
         }
-
-        internal override float Distance()
-        {
-            return (float)Math.Sqrt(change.x * change.x + change.y * change.y + change.z * change.z);
-        }
     }
 
     /// <summary>DOShakePosition: moves the local position between random offsets (vibrato per second), fading out, and restores it at the end.</summary>

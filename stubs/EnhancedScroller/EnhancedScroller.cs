@@ -131,11 +131,7 @@ namespace EnhancedUI.EnhancedScroller
             }
             for (int offset = -cellsBeforeSnap; offset <= cellsAfterSnap; offset++)
             {
-                int dataIndex = WrapDataIndex(snapDataIndex + offset);
-                int cellIndex = offset + cellsBeforeSnap;
-                EnhancedScrollerCellView cellView = Delegate.GetCellView(this, dataIndex, cellIndex);
-                cellView.dataIndex = dataIndex;
-                cellView.cellIndex = cellIndex;
+                EnhancedScrollerCellView cellView = Delegate.GetCellView(this, WrapDataIndex(snapDataIndex + offset), offset + cellsBeforeSnap);
                 cellView.gameObject.SetActive(true);
                 activeCellViews.Add(cellView);
             }

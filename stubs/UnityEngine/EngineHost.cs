@@ -124,8 +124,7 @@ namespace UnityEngine
             {
                 if (co.owner == null) co.done = true;
                 if (co.done || co.frame >= frame) continue;
-                object w = co.wait;
-                if (w is WaitForSeconds ? Time.time < co.until : w is AsyncOperation op ? !op.isDone : w is Coroutine c && !c.done) continue;
+                if (co.wait is AsyncOperation op && !op.isDone) continue;
                 Advance(co);
             }
             coroutines.RemoveAll(c => c.done);
@@ -235,12 +234,6 @@ namespace UnityEngine
             coroutines.RemoveAll(c => c.done);
         }
 
-        internal static void CancelInvokes(MonoBehaviour owner, string name)
-        {
-            foreach (Timer t in invokes) if (t.owner == owner && (name == null || t.name == name)) t.cancelled = true;
-            invokes.RemoveAll(t => t.cancelled);
-        }
-
         static readonly Dictionary<(Type, string, Type), MethodInfo> methods = new Dictionary<(Type, string, Type), MethodInfo>();
 
         /// <summary>
@@ -280,26 +273,21 @@ namespace UnityEngine
             return true;
         }
 
-        /// <summary>Runs a coroutine to its next wait; a yielded IEnumerator runs nested first.</summary>
+        /// <summary>Runs a coroutine to its next wait.</summary>
         internal static void Advance(Coroutine co)
         {
-            while (co.stack.Count > 0)
+            try
             {
-                IEnumerator e = co.stack.Peek();
-                try
+                if (co.routine.MoveNext())
                 {
-                    if (!e.MoveNext()) { co.stack.Pop(); continue; }
+                    co.wait = co.routine.Current;
+                    co.frame = frame;
+                    return;
                 }
-                catch (Exception ex)
-                {
-                    Debug.LogError(ex);
-                    break;
-                }
-                if (e.Current is IEnumerator sub) { co.stack.Push(sub); continue; }
-                co.wait = e.Current;
-                co.frame = frame;
-                if (co.wait is WaitForSeconds ws) co.until = Time.time + ws.seconds;
-                return;
+            }
+            catch (Exception ex)
+            {
+                Debug.LogError(ex);
             }
             co.done = true;
         }
@@ -405,27 +393,17 @@ namespace UnityEngine
         public static float timeScale { get; set; } = 1;
     }
 
-    public class YieldInstruction { }
-
-    public sealed class WaitForSeconds : YieldInstruction
-    {
-        internal float seconds;
-
-        public WaitForSeconds(float seconds) { this.seconds = seconds; }
-    }
-
-    public sealed class Coroutine : YieldInstruction
+    public sealed class Coroutine
     {
         internal MonoBehaviour owner;
-        internal readonly Stack<IEnumerator> stack = new Stack<IEnumerator>();
+        internal IEnumerator routine;
         internal object wait;
-        internal float until;
         internal int frame;
         internal bool done;
     }
 
     /// <summary>A LoadLevelAsync: progress 0.3, 0.6, 0.9 over the next frames, then the scene switches and isDone.</summary>
-    public class AsyncOperation : YieldInstruction
+    public class AsyncOperation
     {
         internal string scene;
         internal int stage;

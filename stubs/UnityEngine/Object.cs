@@ -176,24 +176,7 @@ namespace UnityEngine
             foreach (Transform ch in t.children) Collect(ch, includeInactive, l);
         }
 
-        public T GetComponentInChildren<T>()
-        {
-            T[] a = GetComponentsInChildren<T>(false);
-            return a.Length > 0 ? a[0] : default(T);
-        }
-
-        public T GetComponentInParent<T>()
-        {
-            for (Transform t = transform; t != null; t = t.parent)
-            {
-                T c = t.gameObject.GetComponent<T>();
-                if (c != null) return c;
-            }
-            return default(T);
-        }
-
         public void SendMessage(string methodName) { Message(methodName, null, false, SendMessageOptions.RequireReceiver); }
-        public void SendMessage(string methodName, object value) { Message(methodName, value, true, SendMessageOptions.RequireReceiver); }
         public void SendMessage(string methodName, SendMessageOptions options) { Message(methodName, null, false, options); }
         public void SendMessage(string methodName, object value, SendMessageOptions options) { Message(methodName, value, true, options); }
 
@@ -218,16 +201,21 @@ namespace UnityEngine
 
         public GameObject gameObject { get { return go; } }
         public Transform transform { get { return go.transform; } }
-        public string tag { get { return go.tag; } set { go.tag = value; } }
 
         public T GetComponent<T>() { return go.GetComponent<T>(); }
         public T[] GetComponents<T>() { return go.GetComponents<T>(); }
         public T[] GetComponentsInChildren<T>(bool includeInactive = true) { return go.GetComponentsInChildren<T>(includeInactive); }
-        public T GetComponentInChildren<T>() { return go.GetComponentInChildren<T>(); }
-        public T GetComponentInParent<T>() { return go.GetComponentInParent<T>(); }
 
-        public void SendMessage(string methodName) { go.SendMessage(methodName); }
-        public void SendMessage(string methodName, object value) { go.SendMessage(methodName, value); }
+        public T GetComponentInParent<T>()
+        {
+            for (Transform t = transform; t != null; t = t.parent)
+            {
+                T c = t.gameObject.GetComponent<T>();
+                if (c != null) return c;
+            }
+            return default(T);
+        }
+
         public void SendMessage(string methodName, SendMessageOptions options) { go.SendMessage(methodName, options); }
         public void SendMessage(string methodName, object value, SendMessageOptions options) { go.SendMessage(methodName, value, options); }
     }
@@ -249,8 +237,11 @@ namespace UnityEngine
             EngineHost.invokes.Add(new EngineHost.Timer { owner = this, name = methodName, due = Time.time + time, rate = repeatRate });
         }
 
-        public void CancelInvoke() { EngineHost.CancelInvokes(this, null); }
-        public void CancelInvoke(string methodName) { EngineHost.CancelInvokes(this, methodName); }
+        public void CancelInvoke(string methodName)
+        {
+            foreach (EngineHost.Timer t in EngineHost.invokes) if (t.owner == this && t.name == methodName) t.cancelled = true;
+            EngineHost.invokes.RemoveAll(t => t.cancelled);
+        }
 
         /// <summary>Runs the routine to its first yield now, then once a frame after Update while its wait allows.</summary>
         public Coroutine StartCoroutine(IEnumerator routine)
@@ -260,8 +251,7 @@ namespace UnityEngine
                 Debug.LogError("Coroutine couldn't be started because the game object '" + name + "' is inactive!");
                 return null;
             }
-            Coroutine co = new Coroutine { owner = this };
-            co.stack.Push(routine);
+            Coroutine co = new Coroutine { owner = this, routine = routine };
             EngineHost.Advance(co);
             if (!co.done) EngineHost.coroutines.Add(co);
             return co;

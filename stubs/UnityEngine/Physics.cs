@@ -1,16 +1,9 @@
 // Stand-in for the Unity engine (UnityEngine): physics components that keep what is written (nothing is simulated).
-using System;
-
 namespace UnityEngine
 {
-    [Flags]
-    public enum RigidbodyConstraints
-    {
-        None = 0, FreezePositionX = 2, FreezePositionY = 4, FreezePositionZ = 8, FreezeRotationX = 16, FreezeRotationY = 32,
-        FreezeRotationZ = 64, FreezePosition = 14, FreezeRotation = 112, FreezeAll = 126
-    }
+    public enum RigidbodyConstraints { }
 
-    public enum RigidbodyInterpolation { None, Interpolate, Extrapolate }
+    public enum RigidbodyInterpolation { Interpolate = 1 }
 
     public sealed class Rigidbody : Component
     {
@@ -44,20 +37,16 @@ namespace UnityEngine
         internal Collision(Collider self, Collider other)
         {
             collider = other;
-            contacts = new[] { new ContactPoint { thisCollider = self, otherCollider = other, point = (self.transform.position + other.transform.position) * 0.5f } };
+            contacts = new[] { new ContactPoint { thisCollider = self } };
         }
 
         public Collider collider { get; private set; }
         public ContactPoint[] contacts { get; private set; }
-        public GameObject gameObject { get { return collider.gameObject; } }
-        public Transform transform { get { return collider.transform; } }
     }
 
     public struct ContactPoint
     {
         public Collider thisCollider { get; internal set; }
-        public Collider otherCollider { get; internal set; }
-        public Vector3 point { get; internal set; }
     }
 
     public struct WheelFrictionCurve
@@ -78,7 +67,7 @@ namespace UnityEngine
         internal Collider ground;
         public Vector3 center;
         public float radius = 0.5f, suspensionDistance = 0.3f, steerAngle, motorTorque, brakeTorque;
-        public WheelFrictionCurve forwardFriction = new WheelFrictionCurve { stiffness = 1 }, sidewaysFriction = new WheelFrictionCurve { stiffness = 1 };
+        public WheelFrictionCurve sidewaysFriction = new WheelFrictionCurve { stiffness = 1 };
 
         public bool isGrounded { get { return ground != null; } }
 
@@ -109,7 +98,7 @@ namespace UnityEngine
 
     public struct RaycastHit
     {
-        public float distance { get; set; }
+        public float distance { get; }
     }
 
     public static class Physics

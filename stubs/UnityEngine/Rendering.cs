@@ -21,26 +21,15 @@ namespace UnityEngine
 
     public sealed class ParticleSystem : Component
     {
-        bool playing, emission = true;
-
-        public bool enableEmission { get { return emission; } set { emission = value; } }
-        public bool isPlaying { get { return playing; } }
+        public bool enableEmission { get; set; } = true;
+        public bool isPlaying { get; private set; }
 
         /// <summary>Plays this system and the ones below it.</summary>
-        public void Play() { foreach (ParticleSystem p in GetComponentsInChildren<ParticleSystem>()) p.playing = true; }
-        public void Stop() { foreach (ParticleSystem p in GetComponentsInChildren<ParticleSystem>()) p.playing = false; }
+        public void Play() { foreach (ParticleSystem p in GetComponentsInChildren<ParticleSystem>()) p.isPlaying = true; }
+        public void Stop() { foreach (ParticleSystem p in GetComponentsInChildren<ParticleSystem>()) p.isPlaying = false; }
     }
 
-    public class Texture : Object
-    {
-        public int width { get; protected set; }
-        public int height { get; protected set; }
-    }
-
-    public sealed class Texture2D : Texture
-    {
-        public Texture2D(int width, int height) { this.width = width; this.height = height; }
-    }
+    public class Texture : Object { }
 
     public sealed class Sprite : Object { }
 
@@ -61,7 +50,6 @@ namespace UnityEngine
         }
 
         public void SetTexture(string name, Texture value) { textures[name] = value; }
-        public Texture GetTexture(string name) { Texture t; return textures.TryGetValue(name, out t) ? t : null; }
         public void SetTextureOffset(string name, Vector2 offset) { offsets[name] = offset; }
     }
 
@@ -82,13 +70,11 @@ namespace UnityEngine
                 own = true;
                 return shared;
             }
-            set { shared = value; own = true; }
         }
     }
 
     public sealed class SpriteRenderer : Renderer
     {
-        public Sprite sprite;
         public Color color = Color.white;
     }
 
@@ -97,8 +83,6 @@ namespace UnityEngine
     public struct Keyframe
     {
         public float time, value;
-
-        public Keyframe(float time, float value) { this.time = time; this.value = value; }
     }
 
     /// <summary>Evaluates linearly between its keys; before the first and after the last, their values.</summary>
@@ -106,12 +90,10 @@ namespace UnityEngine
     {
         Keyframe[] k;
 
-        public AnimationCurve(params Keyframe[] keys) { this.keys = keys; }
-
-        public Keyframe[] keys
+        public AnimationCurve(params Keyframe[] keys)
         {
-            get { return (Keyframe[])k.Clone(); }
-            set { k = (Keyframe[])value.Clone(); Array.Sort(k, (a, b) => a.time.CompareTo(b.time)); }
+            k = (Keyframe[])keys.Clone();
+            Array.Sort(k, (a, b) => a.time.CompareTo(b.time));
         }
 
         public float Evaluate(float time)

@@ -7,7 +7,7 @@ using System.Text;
 
 namespace UnityEngine
 {
-    public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
+    public enum TouchPhase { Began, Ended }
 
     public struct Touch
     {
@@ -41,7 +41,6 @@ namespace UnityEngine
             return v;
         }
 
-        public static bool GetKey(KeyCode key) { return held.Contains(key); }
         public static bool GetKeyDown(KeyCode key) { return down.Contains(key); }
         public static bool GetKeyUp(KeyCode key) { return up.Contains(key); }
         public static int touchCount { get { return touchList.Length; } }
@@ -85,7 +84,6 @@ namespace UnityEngine
         public static void SetInt(string key, int value) { Set(key, value); }
         public static void SetFloat(string key, float value) { Set(key, value); }
         public static void SetString(string key, string value) { Set(key, value ?? ""); }
-        public static bool HasKey(string key) { return prefs.ContainsKey(key); }
         public static void DeleteKey(string key) { dirty |= prefs.Remove(key); }
 
         static void Set(string key, object value)
@@ -141,7 +139,6 @@ namespace UnityEngine
         public static void Log(object message) { Write("", message); }
         public static void Log(object message, Object context) { Write("", message); }
         public static void LogWarning(object message) { Write("Warning: ", message); }
-        public static void LogWarning(object message, Object context) { Write("Warning: ", message); }
         public static void LogError(object message) { Write("Error: ", message); }
         public static void LogError(object message, Object context) { Write("Error: ", message); }
 

@@ -39,10 +39,6 @@ namespace UnityEngine
 
         public Transform parent { get { return par; } set { SetParent(value); } }
 
-        public Transform root { get { Transform t = this; while (t.par != null) t = t.par; return t; } }
-        public int childCount { get { return children.Count; } }
-        public Transform GetChild(int index) { return children[index]; }
-
         public void SetParent(Transform parent) { SetParent(parent, true); }
 
         /// <summary>Moves this under parent (null: a root); keeps the world position, rotation and scale if asked.</summary>
@@ -96,11 +92,7 @@ namespace UnityEngine
         public void Rotate(Vector3 eulerAngles) { lr = lr * Quaternion.Euler(eulerAngles); }
         public void Rotate(float xAngle, float yAngle, float zAngle) { Rotate(new Vector3(xAngle, yAngle, zAngle)); }
 
-        public void Rotate(Vector3 axis, float angle, Space relativeTo)
-        {
-            if (relativeTo == Space.Self) lr = lr * Quaternion.AngleAxis(angle, axis);
-            else rotation = Quaternion.AngleAxis(angle, axis) * rotation;
-        }
+        public void Rotate(Vector3 axis, float angle, Space relativeTo) { lr = lr * Quaternion.AngleAxis(angle, axis); }
 
         public void LookAt(Transform target) { LookAt(target.position, Vector3.up); }
         public void LookAt(Transform target, Vector3 worldUp) { LookAt(target.position, worldUp); }
@@ -143,6 +135,5 @@ namespace UnityEngine
         public Vector2 sizeDelta = new Vector2(100, 100);
 
         public Vector3 anchoredPosition3D { get { return lp; } set { lp = value; } }
-        public Vector2 anchoredPosition { get { return new Vector2(lp.x, lp.y); } set { lp.x = value.x; lp.y = value.y; } }
     }
 }

@@ -13,8 +13,6 @@ namespace UnityEngine.Events
     {
         internal List<Delegate> calls = new List<Delegate>();
 
-        public void RemoveAllListeners() { calls.Clear(); }
-
         /// <summary>For Instantiate: a copy whose listeners on objects of the copied tree call the copies.</summary>
         internal UnityEventBase Clone(Func<object, object> remap)
         {
@@ -28,7 +26,6 @@ namespace UnityEngine.Events
     public class UnityEvent : UnityEventBase
     {
         public void AddListener(UnityAction call) { calls.Add(call); }
-        public void RemoveListener(UnityAction call) { calls.Remove(call); }
         public void Invoke() { foreach (Delegate d in calls.ToArray()) ((UnityAction)d)(); }
     }
 
@@ -36,7 +33,6 @@ namespace UnityEngine.Events
     public abstract class UnityEvent<T0> : UnityEventBase
     {
         public void AddListener(UnityAction<T0> call) { calls.Add(call); }
-        public void RemoveListener(UnityAction<T0> call) { calls.Remove(call); }
         public void Invoke(T0 arg0) { foreach (Delegate d in calls.ToArray()) ((UnityAction<T0>)d)(arg0); }
     }
 }
@@ -55,14 +51,10 @@ namespace UnityEngine.EventSystems
     public class PointerEventData
     {
         public PointerEventData(EventSystem eventSystem) { }
-
-        public Vector2 position { get; set; }
     }
 
-    public interface IEventSystemHandler { }
-    public interface IPointerDownHandler : IEventSystemHandler { void OnPointerDown(PointerEventData eventData); }
-    public interface IPointerUpHandler : IEventSystemHandler { void OnPointerUp(PointerEventData eventData); }
-    public interface IPointerClickHandler : IEventSystemHandler { void OnPointerClick(PointerEventData eventData); }
+    public interface IPointerDownHandler { void OnPointerDown(PointerEventData eventData); }
+    public interface IPointerUpHandler { void OnPointerUp(PointerEventData eventData); }
 }
 
 namespace UnityEngine.UI
@@ -72,16 +64,13 @@ namespace UnityEngine.UI
         public virtual Color color { get; set; } = Color.white;
     }
 
-    public abstract class MaskableGraphic : Graphic { }
-
     public class TextGenerator
     {
         public int fontSizeUsedForBestFit { get; internal set; }
     }
 
-    public class Text : MaskableGraphic
+    public class Text : Graphic
     {
-        readonly TextGenerator generator = new TextGenerator();
         public string text = "";
         public int fontSize = 14, resizeTextMaxSize = 40;
         public bool resizeTextForBestFit;
@@ -89,15 +78,11 @@ namespace UnityEngine.UI
         /// <summary>With no layout, best fit uses the largest size allowed.</summary>
         public TextGenerator cachedTextGenerator
         {
-            get
-            {
-                generator.fontSizeUsedForBestFit = resizeTextForBestFit ? resizeTextMaxSize : fontSize;
-                return generator;
-            }
+            get { return new TextGenerator { fontSizeUsedForBestFit = resizeTextForBestFit ? resizeTextMaxSize : fontSize }; }
         }
     }
 
-    public class Image : MaskableGraphic
+    public class Image : Graphic
     {
         float fill = 1;
         public Sprite sprite;
@@ -108,26 +93,15 @@ namespace UnityEngine.UI
         public void SetNativeSize() { }
     }
 
-    public class Selectable : UIBehaviour
-    {
-        public bool interactable = true;
-    }
-
-    public class Button : Selectable, IPointerClickHandler
+    public class Button : UIBehaviour
     {
         [Serializable]
         public class ButtonClickedEvent : UnityEvent { }
 
         public ButtonClickedEvent onClick = new ButtonClickedEvent();
-
-        /// <summary>A click: onClick runs if the button is active and interactable.</summary>
-        public virtual void OnPointerClick(PointerEventData eventData)
-        {
-            if (IsActive() && interactable) onClick.Invoke();
-        }
     }
 
-    public class Slider : Selectable
+    public class Slider : UIBehaviour
     {
         [Serializable]
         public class SliderEvent : UnityEvent<float> { }
