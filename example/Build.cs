@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using milaTor.Widget;
 using UnityEngine;
 using UnityEngine.Events;
 using UnityEngine.EventSystems;
@@ -70,6 +71,27 @@ public static class Build
             go.tag = tag;
         }
         return c;
+    }
+
+    /// <summary>A bar filling slotImage, or an Image added to go.</summary>
+    public static ProcessBar Bar(GameObject go, Image slotImage = null)
+    {
+        var bar = go.AddComponent<ProcessBar>();
+        bar.slotImage = slotImage ?? go.AddComponent<Image>();
+        return bar;
+    }
+
+    /// <summary>A panel tween by scale: start, shown and hidden scale.</summary>
+    public static UITween Tween(GameObject go, string id, float start = 0, float target = 1, float hide = 0)
+    {
+        var tween = go.AddComponent<UITween>();
+        tween.tweenName = id;
+        tween.tweenType = UITween.UITweenType.uiScale;
+        tween.showTime = tween.hideTime = 0.3f;
+        tween.showStartScale = Vector3.one * start;
+        tween.showTargetScale = Vector3.one * target;
+        tween.hideScale = Vector3.one * hide;
+        return tween;
     }
 
     public static List<T> List<T>(params T[] items)

@@ -30,19 +30,6 @@ public static class GarageScenes
         return tip;
     }
 
-    /// <summary>A panel tween by scale: shown at 1, hidden at 0.</summary>
-    static UITween Tween(GameObject go, string id, float from = 0)
-    {
-        var t = go.AddComponent<UITween>();
-        t.tweenType = UITween.UITweenType.uiScale;
-        t.tweenName = id;
-        t.showTime = t.hideTime = 0.3f;
-        t.showStartScale = Vector3.one * from;
-        t.showTargetScale = Vector3.one;
-        t.hideScale = Vector3.zero;
-        return t;
-    }
-
     /// <summary>An unlock item's panel, its button (the same object, named after it) wired to Unlock, and its price text.</summary>
     static UnlockTypePanel Unlock(string name, Transform parent, string item, string priceName)
     {
@@ -57,23 +44,16 @@ public static class GarageScenes
         return u;
     }
 
-    static ProcessBar Bar(string name, Transform parent)
-    {
-        var bar = Build.Add<ProcessBar>(name, parent);
-        bar.slotImage = bar.gameObject.AddComponent<Image>();
-        return bar;
-    }
-
     /// <summary>A value with its bar and text (named text), and with next, the preview's (textNext).</summary>
     static PropertyDisplayer Prop(string text, Transform parent, bool next = true, string trail = "")
     {
         var d = Build.Add<PropertyDisplayer>(text + "Property", parent);
         d.trailStr = trail;
-        d.current = Bar(text + "Bar", d.transform);
+        d.current = Build.Bar(Build.Object(text + "Bar", d.transform));
         d.currentInfoText = Build.Text(text, d.transform);
         if (next)
         {
-            d.target = Bar(text + "NextBar", d.transform);
+            d.target = Build.Bar(Build.Object(text + "NextBar", d.transform));
             d.targetInfoText = Build.Text(text + "Next", d.transform);
         }
         return d;
@@ -171,7 +151,7 @@ public static class GarageScenes
         garage._UnlockAnimate = Build.Add<UnlockAnimate>("CarChange", info.transform);
         garage._UnlockAnimate.list = new[] { name.transform, garage.carPageSelect.pageText.transform };
         garage._UnlockAnimate.tweenList = garage._UnlockAnimate.gameObject.AddComponent<UITweenList>();
-        garage._UnlockAnimate.tweenList.tweens.Add(Tween(Build.Image("CarChangeFlash", info.transform).gameObject, "CarChange", 0.8f));
+        garage._UnlockAnimate.tweenList.tweens.Add(Build.Tween(Build.Image("CarChangeFlash", info.transform).gameObject, "CarChange", 0.8f));
 
         // The custom bar: its buttons and one panel a custom state (shown by its tween id).
         var bar = Build.Object("CustomBar", info.transform).transform;
@@ -182,18 +162,18 @@ public static class GarageScenes
         var menu = Tab("MenuButton", bar, garage.CustomMenu);
         var back = Tab("BackButton", bar);
         var menuPanel = Build.Object("CustomMenu", bar);
-        Tween(menuPanel, "CustomMenu");
+        Build.Tween(menuPanel, "CustomMenu");
         Build.Text("CustomMenuText", menuPanel.transform, "Customize");
 
         var paintPanel = Build.Object("PaintPanel", bar);
-        Tween(paintPanel, "PaintPanel");
+        Build.Tween(paintPanel, "PaintPanel");
         garage.paintItemControl = ItemList<PaintItemControl>("PaintList", paintPanel.transform);
         var wheelPanel = Build.Object("WheelPanel", bar);
-        Tween(wheelPanel, "WheelPanel");
+        Build.Tween(wheelPanel, "WheelPanel");
         garage.wheelControl = ItemList<WheelItemControl>("WheelList", wheelPanel.transform);
 
         var enginePanel = Build.Object("EnginePanel", bar).transform;
-        Tween(enginePanel.gameObject, "EnginePanel");
+        Build.Tween(enginePanel.gameObject, "EnginePanel");
         garage.upgradeProperty.Add(Prop("EngineLevel", enginePanel, false, "/{0}"));
         garage.speedEngineUpgradeProperty.Add(Prop("EngineSpeed", enginePanel));
         garage.nowEngineIcon = Icon("NowEngineIcon", enginePanel);
@@ -202,7 +182,7 @@ public static class GarageScenes
         garage.upgradeFullAnim = Build.Add<UiAnimation>("UpgradeFull", enginePanel);
 
         var nosPanel = Build.Object("NosPanel", bar).transform;
-        Tween(nosPanel.gameObject, "NosPanel");
+        Build.Tween(nosPanel.gameObject, "NosPanel");
         garage.upgradeNosProperty.Add(Prop("NosLevel", nosPanel, false, "/{0}"));
         garage.speedNosUpgradeProperty.Add(Prop("NosSpeed", nosPanel));
         garage.nowNosIcon = Icon("NowNosIcon", nosPanel);
@@ -224,7 +204,7 @@ public static class GarageScenes
         garage.CarControl.scroller = garage.CarControl.gameObject.AddComponent<EnhancedScroller>();
         garage.CarControl.cellViewPrefab = Build.Add<EnhancedScrollerCellView>("CarCell", garage.CarControl.transform, false);
         var carLock = Build.Object("CarLock", nav.transform);
-        Tween(carLock, "CarLock");
+        Build.Tween(carLock, "CarLock");
         garage.unlockPanel = Unlock("UnlockCar", carLock.transform, null, "CarPrice");
         var unlockAll = Unlock("UnlockAllCars", nav.transform, "unlockAll", "UnlockAllPrice");
         garage.unlockAllDatas = unlockAll.gameObject.AddComponent<UnlockAllItems_Cars>();
@@ -233,7 +213,7 @@ public static class GarageScenes
         var more = Build.Add<MoreGameAnimation>("MoreGame", nav.transform);
         more.hasObject = Build.Object("MoreGames", more.transform);
         more.yoAnimation = more.hasObject.AddComponent<UiAnimation>();
-        Tween(more.hasObject, "melteviaShake", 0.8f);
+        Build.Tween(more.hasObject, "melteviaShake", 0.8f);
         more.noObject = Build.Text("MoreGamesFallback", more.transform, "More games").gameObject;
         more.timeDuration = 5;
 
@@ -339,8 +319,8 @@ public static class GarageScenes
         fix.levelList = new List<RectTransform>();
         fix.page = Build.Add<RectTransform>("Page", fix.transform);
         fix.pagetext = Build.Text("PageText", fix.transform);
-        Tween(Build.Button("Left", fix.transform, fix.Left).gameObject, "Left");
-        Tween(Build.Button("Right", fix.transform, fix.Right).gameObject, "Right");
+        Build.Tween(Build.Button("Left", fix.transform, fix.Left).gameObject, "Left");
+        Build.Tween(Build.Button("Right", fix.transform, fix.Right).gameObject, "Right");
         Build.Button("Back", fix.transform, fix.Back);
 
         var cardObject = Build.Object("LevelBar", fix.page, false);

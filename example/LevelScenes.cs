@@ -25,15 +25,10 @@ public static class LevelScenes
         }
     }
 
-    static void LevelScene()
-    {
-        BuildLevelScene();
-    }
-
     /// <summary>The level scene with three tutorial cubes along the road, showing tips 0, 1 and 2.</summary>
     static void TutorialScene()
     {
-        BuildLevelScene();
+        LevelScene();
         for (int i = 0; i < 3; i++)
         {
             var cube = Put("TutorialCube" + i, null, new Vector3(0, 1, 8 + 12 * i));
@@ -42,7 +37,7 @@ public static class LevelScenes
         }
     }
 
-    static void BuildLevelScene()
+    static void LevelScene()
     {
         // The camera comes first: the later "Pause" button is the one a player's `click Pause` finds.
         var follow = Build.Add<SmoothFollow>("FollowCamera");
@@ -91,7 +86,7 @@ public static class LevelScenes
     {
         var run = Build.Object("GameRun", ui.transform);
         ui.gameRunUi = run;
-        Tween(run, "GameRun", 1, 1, 0);
+        Build.Tween(run, "GameRun", 1);
         var t = run.transform;
         ui.speedText = Build.Text("Speed", t);
         ui.scoretext = Build.Text("Score", t);
@@ -101,9 +96,9 @@ public static class LevelScenes
         ui.stuntText = Build.Text("Stunts", ui.stuntBar.transform);
         ui.breakBar = Build.Object("BreakBar", t);
         ui.breakText = Build.Text("Breaks", ui.breakBar.transform);
-        ui.starTextTweens = Build.List(Tween(ui.starText.gameObject, "", 1.5f, 1, 1));
-        ui.stuntTextTweens = Build.List(Tween(ui.stuntText.gameObject, "", 1.5f, 1, 1));
-        ui.breakTextTweens = Build.List(Tween(ui.breakText.gameObject, "", 1.5f, 1, 1));
+        ui.starTextTweens = Build.List(Build.Tween(ui.starText.gameObject, "", 1.5f, 1, 1));
+        ui.stuntTextTweens = Build.List(Build.Tween(ui.stuntText.gameObject, "", 1.5f, 1, 1));
+        ui.breakTextTweens = Build.List(Build.Tween(ui.breakText.gameObject, "", 1.5f, 1, 1));
 
         // Steering: OnUp sets +1, and a positive steering turns right (wheel steer angle, yaw rate).
         Build.Hold("Throttle", t, ui.OnThrottleDown, ui.OnThrottleUp);
@@ -118,7 +113,7 @@ public static class LevelScenes
 
         var nos = ui.nosBar = Build.Add<NosBar>("NosBar", t);
         nos.valueBar = Build.Image("NosValue", nos.transform);
-        nos.valueBarProcess = Bar(nos.gameObject, nos.valueBar);
+        nos.valueBarProcess = Build.Bar(nos.gameObject, nos.valueBar);
 
         ui.sensitivityBar = Build.Add<Slider>("Sensitivity", t);
         ui.sensitivityBar.minValue = 0.5f;
@@ -126,14 +121,7 @@ public static class LevelScenes
 
         var steer = Build.Add<HandlerSimulator>("SteerMeter", t);
         steer.axisName = "Horizontal";
-        steer.simulatorProcessBars = Build.List(Bar(Build.Object("SteerFill", steer.transform), null));
-    }
-
-    static ProcessBar Bar(GameObject go, Image image)
-    {
-        var bar = go.AddComponent<ProcessBar>();
-        bar.slotImage = image ?? go.AddComponent<Image>();
-        return bar;
+        steer.simulatorProcessBars = Build.List(Build.Bar(Build.Object("SteerFill", steer.transform)));
     }
 
     /// <summary>Notices, the big message, the fader, the balance bar, pause and tutorial panels.</summary>
@@ -160,7 +148,7 @@ public static class LevelScenes
 
         var pause = Build.Object("PausePanel", t, false);
         ui.gamePause = pause;
-        Tween(pause, "Pause", 0, 1, 0);
+        Build.Tween(pause, "Pause");
         Build.Button("Continue", pause.transform, ui.ContinueGame);
         Build.Button("Restart", pause.transform, ui.ResetGame);
         Build.Button("Garage", pause.transform, ui.BackGarage);
@@ -182,7 +170,7 @@ public static class LevelScenes
     {
         var over = Build.Add<GameOver>("GameOverPanel", ui.transform, false);
         ui.gameover = over;
-        Tween(over.gameObject, "GameOver", 0, 1, 0);
+        Build.Tween(over.gameObject, "GameOver");
         var t = over.transform;
         over.medal = Build.Image("Medal", t);
         over.medalsImage = new[] { Sprite("Medal0"), Sprite("Medal1"), Sprite("Medal2"), Sprite("Medal3") };
@@ -197,11 +185,11 @@ public static class LevelScenes
             Row(ResultInfoDetailType.Score, "ResultScore", null, null, t));
 
         var menu = Build.Object("GameOverButtons", t);
-        Tween(menu, "GameOverButton", 0, 1, 0);
+        Build.Tween(menu, "GameOverButton");
         Build.Button("Next", menu.transform, ui.NextLevel);
         Build.Button("Replay", menu.transform, ui.ResetGame);
         Build.Button("Home", menu.transform, ui.BackGarage);
-        Tween(Build.Button("Levels", menu.transform, ui.BackLevelSelect).gameObject, "ForceLevelSelect", 1, 1.3f, 0);
+        Build.Tween(Build.Button("Levels", menu.transform, ui.BackLevelSelect).gameObject, "ForceLevelSelect", 1, 1.3f);
         Build.Text("NextLocked", menu.transform, "Next level locked").gameObject.AddComponent<NextLevelIsUnlock>();
     }
 
@@ -235,19 +223,6 @@ public static class LevelScenes
         };
         Build.Button("Close", panel.transform, () => panel.SetActive(false));
         return panel;
-    }
-
-    /// <summary>A scale tween: start, shown and hidden scale.</summary>
-    static UITween Tween(GameObject go, string id, float start, float target, float hide)
-    {
-        var tween = go.AddComponent<UITween>();
-        tween.tweenName = id;
-        tween.tweenType = UITween.UITweenType.uiScale;
-        tween.showTime = tween.hideTime = 0.3f;
-        tween.showStartScale = Vector3.one * start;
-        tween.showTargetScale = Vector3.one * target;
-        tween.hideScale = Vector3.one * hide;
-        return tween;
     }
 
     static GameObject Put(string name, Transform parent, Vector3 position)

@@ -40,13 +40,14 @@ public class AdditionResultReward : MonoBehaviour
     /// </summary>
     public float countTime = 0.5f;
 
+    /// <summary>
+    /// Clears the texts and hides the ticks. Values and tick states are kept: GameOver, the only
+    /// caller, sets them all again right after (no tick of the coin and score rows is ever set).
+    /// </summary>
     public void Init()
     {
         for (int i = 0; i < rows.Count; i++)
         {
-            rows[i].value = 0;
-            rows[i].target = 0;
-            rows[i].isChecked = false;
             if (rows[i].valueText != null)
             {
                 rows[i].valueText.text = string.Empty;

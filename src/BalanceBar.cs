@@ -26,7 +26,10 @@ public class BalanceBar : MonoBehaviour
     /// <summary>
     /// How far off centre the balance is, 0 to 1.
     /// </summary>
-    public float nowPercent = 0;
+    public float nowPercent
+    {
+        get { return Mathf.Abs(balance); }
+    }
     /// <summary>
     /// True once the balance has fallen; cleared by StopTilt.
     /// </summary>
@@ -41,7 +44,6 @@ public class BalanceBar : MonoBehaviour
     {
         this.hardness = hardness;
         balance = Random.Range(0, 2) == 0 ? -0.05f : 0.05f;
-        nowPercent = Mathf.Abs(balance);
         isover = false;
         isTilting = true;
         gameObject.SetActive(true);
@@ -55,7 +57,6 @@ public class BalanceBar : MonoBehaviour
     {
         isTilting = false;
         balance = 0;
-        nowPercent = 0;
         isover = false;
         if (gameObject.activeSelf)
         {
@@ -77,7 +78,6 @@ public class BalanceBar : MonoBehaviour
             balance = Mathf.Sign(balance);
             isover = true;
         }
-        nowPercent = Mathf.Abs(balance);
         ShowBalance();
     }
 

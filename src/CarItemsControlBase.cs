@@ -13,13 +13,11 @@ public abstract class CarItemsControlBase : MonoBehaviour, ScrollerControlBaseDe
     /// <summary>The template the cells are copied from.</summary>
     public EnhancedScrollerCellView cellViewPrefab;
 
-    bool loaded;
-
     public void FreshView(bool reloadData = false)
     {
-        if (reloadData || !loaded)
+        // The scroller has no delegate until the first load.
+        if (reloadData || scroller.Delegate == null)
         {
-            loaded = true;
             LoadData();
             scroller.Delegate = this;
             scroller.ReloadData();

@@ -5,7 +5,7 @@ using UnityEngine;
 
 /// <summary>
 /// The garage camera: for each garage state it moves to a view (a Transform whose position and
-/// rotation it takes). A view may be set for one car; a view with no car key serves every car.
+/// rotation it takes), the same for every car.
 /// </summary>
 public class GarageCamera : MonoBehaviour
 {
@@ -13,7 +13,6 @@ public class GarageCamera : MonoBehaviour
     public class View
     {
         public GarageState state;
-        public string carKey = string.Empty;
         public Transform pivot;
     }
 
@@ -23,7 +22,7 @@ public class GarageCamera : MonoBehaviour
     string carKey = string.Empty;
     GarageState state = GarageState.Overview;
 
-    /// <summary>Takes the views of this car, moving to the current state's one if the car changed.</summary>
+    /// <summary>Moves to the current state's view again when the car changed.</summary>
     public void SetCameraStates(string carKey)
     {
         if (this.carKey == carKey)
@@ -37,34 +36,13 @@ public class GarageCamera : MonoBehaviour
     public void TweenTo(GarageState state)
     {
         this.state = state;
-        Transform pivot = GetPivot(state);
-        if (pivot == null)
+        View view = views.Find(v => v.state == state);
+        if (view == null)
         {
             return;
         }
         transform.DOKill(false);
-        transform.DOMove(pivot.position, tweenTime).SetEase(Ease.InOutSine);
-        transform.DORotate(pivot.eulerAngles, tweenTime).SetEase(Ease.InOutSine);
-    }
-
-    Transform GetPivot(GarageState state)
-    {
-        Transform anyCarPivot = null;
-        for (int i = 0; i < views.Count; i++)
-        {
-            if (views[i].state != state)
-            {
-                continue;
-            }
-            if (views[i].carKey == carKey)
-            {
-                return views[i].pivot;
-            }
-            if (string.IsNullOrEmpty(views[i].carKey))
-            {
-                anyCarPivot = views[i].pivot;
-            }
-        }
-        return anyCarPivot;
+        transform.DOMove(view.pivot.position, tweenTime).SetEase(Ease.InOutSine);
+        transform.DORotate(view.pivot.eulerAngles, tweenTime).SetEase(Ease.InOutSine);
     }
 }

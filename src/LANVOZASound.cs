@@ -6,7 +6,7 @@ using UnityEngine;
 /// The game's sound player. It plays the clip Resources/Sound/&lt;name&gt; once: 2D sounds from
 /// AudioSources on its own object, which is kept across scenes; 3D sounds from a new object at a
 /// point, moved along with a transform while that transform lives. A source is removed when its
-/// sound has ended. Delays run on unscaled time, like AudioSource.PlayDelayed.
+/// sound has ended. Every caller passes a delay of 0, so each sound starts at once.
 /// </summary>
 public class LANVOZASound : MonoBehaviour
 {
@@ -36,7 +36,7 @@ public class LANVOZASound : MonoBehaviour
 
     public AudioSource Play2DSound(string name, float volume = 1, float pitch = 1, float delay = 0)
     {
-        return Play(name, gameObject.AddComponent<AudioSource>(), null, volume, pitch, delay);
+        return Play(name, gameObject.AddComponent<AudioSource>(), null, volume, pitch);
     }
 
     /// <summary>
@@ -49,7 +49,7 @@ public class LANVOZASound : MonoBehaviour
         soundObject.transform.position = pos;
         AudioSource source = soundObject.AddComponent<AudioSource>();
         source.spatialBlend = 1;
-        return Play(name, source, follow, volume, pitch, delay);
+        return Play(name, source, follow, volume, pitch);
     }
 
     /// <summary>
@@ -66,39 +66,24 @@ public class LANVOZASound : MonoBehaviour
         }
     }
 
-    private AudioSource Play(string name, AudioSource source, Transform follow, float volume, float pitch, float delay)
+    private AudioSource Play(string name, AudioSource source, Transform follow, float volume, float pitch)
     {
         source.clip = Resources.Load<AudioClip>(soundFolder + name);
         source.volume = volume;
         source.pitch = pitch;
-        // Started here without a delay, so the caller sees it playing at once.
-        if (delay <= 0)
-        {
-            source.Play();
-        }
+        source.Play();
         PlayingSound sound = new PlayingSound();
         sound.name = name;
         sound.source = source;
         playingSounds.Add(sound);
-        StartCoroutine(PlayToEnd(sound, follow, delay));
+        StartCoroutine(PlayToEnd(sound, follow));
         return source;
     }
 
-    private IEnumerator PlayToEnd(PlayingSound sound, Transform follow, float delay)
+    private IEnumerator PlayToEnd(PlayingSound sound, Transform follow)
     {
         AudioSource source = sound.source;
         Vector3 offset = follow != null ? source.transform.position - follow.position : Vector3.zero;
-        if (delay > 0)
-        {
-            for (float t = 0; t < delay && source != null; t += Time.unscaledDeltaTime)
-            {
-                yield return null;
-            }
-            if (source != null)
-            {
-                source.Play();
-            }
-        }
         while (source != null && source.isPlaying)
         {
             if (follow != null)

@@ -22,14 +22,12 @@ public class LevelSelectRewardTypes : MonoBehaviour
         level.hadRewarded = true;
     }
 
-    /// <summary>Pays what the finished levels still owe, then places the map on the current level.</summary>
+    /// <summary>
+    /// Places the map on the current level; LevelSelect.InitLevels, its caller, has already paid
+    /// each level through CheckRewardItems.
+    /// </summary>
     public void DetectLevelFinishReward()
     {
-        for (int i = 0; i < levelSelect.levelDatas.Count; i++)
-        {
-            CheckRewardItems(levelSelect.levelDatas[i]);
-        }
         levelSelect.DelayFreshMapPosition();
-        levelSelect.FreshMapPositionOver();
     }
 }

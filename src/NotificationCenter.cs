@@ -12,14 +12,10 @@ public class NotificationCenter : MonoBehaviour
     public class Notification
     {
         public Component sender;
-        public string name;
-        public object data;
 
-        public Notification(Component sender, string name, object data = null)
+        public Notification(Component sender)
         {
             this.sender = sender;
-            this.name = name;
-            this.data = data;
         }
     }
 
@@ -67,14 +63,11 @@ public class NotificationCenter : MonoBehaviour
             return;
         }
         list.RemoveAll(observer => observer == null);
-        Notification note = new Notification(sender, name);
+        Notification note = new Notification(sender);
         // A copy, so a handler that registers another observer does not change the loop.
         foreach (Component observer in list.ToArray())
         {
-            if (observer != null)
-            {
-                observer.SendMessage(name, note, SendMessageOptions.DontRequireReceiver);
-            }
+            observer.SendMessage(name, note, SendMessageOptions.DontRequireReceiver);
         }
     }
 }

@@ -1,4 +1,3 @@
-using System;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -9,14 +8,13 @@ using UnityEngine.UI;
 public class PageSelect : MonoBehaviour
 {
     public int maxPage;
-    public int nowPageIndex;
     public Text pageText;
     public RectTransform content;
     public Vector3 pageStep;
 
     public void SetAndClampNowPageIndex(int index)
     {
-        nowPageIndex = Mathf.Clamp(index, 0, Math.Max(maxPage - 1, 0));
+        int nowPageIndex = Mathf.Clamp(index, 0, System.Math.Max(maxPage - 1, 0));
         if (pageText != null)
         {
             pageText.text = (nowPageIndex + 1) + "/" + maxPage;

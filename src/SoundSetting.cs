@@ -1,14 +1,10 @@
-using System.Collections.Generic;
 using UnityEngine;
 
 /// <summary>
-/// Sound calls made by name, played through LANVOZASound, and the register of the looping sources
-/// (engine and drift sounds) that a sound setting applies to.
+/// Sound calls made by name, played through LANVOZASound.
 /// </summary>
 public static class SoundSetting
 {
-    private static List<AudioSource> additionAudios = new List<AudioSource>();
-
     /// <summary>
     /// Plays a 2D sound once and returns its source, so the caller can check or stop it.
     /// </summary>
@@ -23,21 +19,10 @@ public static class SoundSetting
     }
 
     /// <summary>
-    /// Adds (true) or removes (false) a looping source; sources destroyed since are dropped.
+    /// Registers a looping source (true) for the sound settings; there are no sound settings, so
+    /// nothing keeps it.
     /// </summary>
     public static void AdditionSoundAudio(AudioSource source, bool add)
     {
-        additionAudios.RemoveAll(audio => audio == null);
-        if (add)
-        {
-            if (!additionAudios.Contains(source))
-            {
-                additionAudios.Add(source);
-            }
-        }
-        else
-        {
-            additionAudios.Remove(source);
-        }
     }
 }

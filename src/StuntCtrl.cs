@@ -65,7 +65,7 @@ public class StuntCtrl : MonoBehaviour
     /// </summary>
     public void StartStunt(int i)
     {
-        if (i < 0 || i >= stuntTurns.Length || isTurning || vehicle.isGround)
+        if (isTurning || vehicle.isGround)
         {
             return;
         }
@@ -107,14 +107,11 @@ public class StuntCtrl : MonoBehaviour
     }
 
     /// <summary>
-    /// Pays the stunts finished in this jump, in order, with level 1, 2, 3...
+    /// Pays the stunts finished in this jump, in order, with level 1, 2, 3...; CarInput calls it
+    /// on a landing that is not bad, so no turn is running.
     /// </summary>
     public void StuntOverNow()
     {
-        if (isTurning)
-        {
-            return;
-        }
         for (int k = 0; k < doneStunts.Count; k++)
         {
             int i = doneStunts[k];

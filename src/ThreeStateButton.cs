@@ -11,13 +11,11 @@ public class ThreeStateButton : MonoBehaviour
     public Button _button;
     public GameObject normalLook;
     public GameObject choosedLook;
-    public bool choosed;
 
     public static void SetChoosed(List<ThreeStateButton> buttons, bool choosed)
     {
         for (int i = 0; i < buttons.Count; i++)
         {
-            buttons[i].choosed = choosed;
             UnlockTypePanel.ToggleOjectActive(buttons[i].normalLook, !choosed);
             UnlockTypePanel.ToggleOjectActive(buttons[i].choosedLook, choosed);
         }

@@ -1,4 +1,3 @@
-using System;
 using DG.Tweening;
 using UnityEngine;
 
@@ -19,7 +18,7 @@ public class UiAnimation : MonoBehaviour
         PlayOnce(null, ignoreTimeScale);
     }
 
-    public void PlayOnce(Action onDone, bool ignoreTimeScale)
+    public void PlayOnce(TweenCallback onDone, bool ignoreTimeScale)
     {
         if (!hasRestScale)
         {
@@ -28,12 +27,6 @@ public class UiAnimation : MonoBehaviour
         }
         transform.DOKill(false);
         transform.localScale = restScale;
-        transform.DOScale(restScale * scale, duration).SetLoops(2, LoopType.Yoyo).SetUpdate(ignoreTimeScale).OnComplete(() =>
-        {
-            if (onDone != null)
-            {
-                onDone();
-            }
-        });
+        transform.DOScale(restScale * scale, duration).SetLoops(2, LoopType.Yoyo).SetUpdate(ignoreTimeScale).OnComplete(onDone);
     }
 }

@@ -18,7 +18,6 @@ public class UnlockTypePanel : SDKComponent
 
     bool available = true;
     Action onSuccess;
-    Action onFail;
     string analyticsAction = string.Empty;
 
     /// <summary>These set the active state only when it differs; null targets are skipped.</summary>
@@ -84,10 +83,10 @@ public class UnlockTypePanel : SDKComponent
         analyticsAction = action;
     }
 
+    /// <summary>Every caller passes null for onFail, so no failure callback is kept.</summary>
     public void SetUnlockSuccessCallback(Action onSuccess, Action onFail)
     {
         this.onSuccess = onSuccess;
-        this.onFail = onFail;
     }
 
     public void Unlock()
@@ -116,10 +115,6 @@ public class UnlockTypePanel : SDKComponent
         if (Main.Sington().GetUserData().coin < price)
         {
             InfoWindowsCtrl.AddInfo(gameObject, "Not enough coins!", string.Empty, true, string.Empty);
-            if (onFail != null)
-            {
-                onFail();
-            }
             return;
         }
         Main.Sington().ChangeCoin(-price);

@@ -29,9 +29,6 @@ namespace milaTor.Widget
         /// <summary>Every panel and page of the scene, each named after its WidgetName.</summary>
         public List<GameObject> panels = new List<GameObject>();
 
-        /// <summary>The page shown in each container.</summary>
-        Dictionary<GameObject, GameObject> containerPages = new Dictionary<GameObject, GameObject>();
-
         void Awake()
         {
             instance = this;
@@ -49,8 +46,8 @@ namespace milaTor.Widget
         }
 
         /// <summary>
-        /// Opens page inside container, closing the page shown there before; None as container
-        /// opens the page alone. The flags are those of the other form.
+        /// Opens page and its container; None as container opens the page alone. The flags are
+        /// those of the other form.
         /// </summary>
         public GameObject Push(WidgetName container, WidgetName page, bool show, bool closeOthers, bool flag3, bool flag4, bool flag5)
         {
@@ -69,17 +66,7 @@ namespace milaTor.Widget
             {
                 UnlockTypePanel.ToggleOjectActive(panels, false);
             }
-            GameObject containerPanel = GetPanel(container);
-            if (containerPanel != null)
-            {
-                GameObject previousPage;
-                if (containerPages.TryGetValue(containerPanel, out previousPage) && previousPage != pagePanel)
-                {
-                    UnlockTypePanel.ToggleOjectActive(previousPage, false);
-                }
-                containerPages[containerPanel] = pagePanel;
-                UnlockTypePanel.ToggleOjectActive(containerPanel, true);
-            }
+            UnlockTypePanel.ToggleOjectActive(GetPanel(container), true);
             UnlockTypePanel.ToggleOjectActive(pagePanel, true);
             return pagePanel;
         }
