@@ -21,6 +21,7 @@ public class FlyCircle : MonoBehaviour {
     public string stuntInfo;
     public string breakInfo;
     public GameObject[] bodylist;
+    private bool isBroken;
 	// Use this for initialization
 	void Start () {
         GameDataEditor.GDERoadPropsData date;
@@ -45,7 +46,7 @@ public class FlyCircle : MonoBehaviour {
 
     void OnCollisionEnter(Collision collision)
     {
-        if (InGame.single.IsChildOfCar(collision.collider.transform))
+        if (!isBroken && InGame.single.IsChildOfCar(collision.collider.transform))
         {
             LANVOZASound.Single().PlaySound("MetalHit", transform.position, transform);
             InGame.single.DestroyItem(bscore, bnosValue, bpoint, breakInfo);
@@ -60,9 +61,9 @@ public class FlyCircle : MonoBehaviour {
                 bodylist[i].GetComponent<Rigidbody>().velocity = InGame.single.GetCarInput().GetComponent<Rigidbody>().velocity + InGame.single.GetCarInput().GetComponent<Rigidbody>().velocity.normalized * UnityEngine.Random.Range(10, 20);
                 bodylist[i].GetComponent<Rigidbody>().angularVelocity = new Vector3(UnityEngine.Random.Range(10, 20), UnityEngine.Random.Range(10, 20), UnityEngine.Random.Range(10, 20));
             }
-            // Stops a later trigger entry from also giving the stunt; a collision does not check
-            // isUse, so repeats can score again.
+            // Stops a later trigger entry from also giving the stunt, and a later hit from paying again.
             isUse = true;
+            isBroken = true;
             // Loops are killed so the tweens stop moving the pieces.
             lFly.DOKill();
             rFly.DOKill();

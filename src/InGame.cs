@@ -436,6 +436,7 @@ public class InGame : MonoBehaviour {
     {
         this.gameState = GameState.Pause;
         followCamera.useTimeScale = false;
+        followCamera.oldIndex = followCamera.nowIndex;
         followCamera.SetCameraIndex("Pause", 1);
         TimeManager.scale = 0;
     }
@@ -444,6 +445,7 @@ public class InGame : MonoBehaviour {
     {
         this.gameState = GameState.Run;
         followCamera.useTimeScale = true;
+        followCamera.SetToOldCamera(1);
         TimeManager.scale = 1f; ;
     }
 
@@ -704,7 +706,7 @@ public class InGame : MonoBehaviour {
         float realSpeed = this.car.Rigid.velocity.magnitude;
         // The displayed speed is capped at the controller's maximum, and at the boost maximum
         // while boosting.
-        if (realSpeed > this.car.GetVehicleController().MaxHorizontalVelocity)
+        if (!this.car.GetVehicleController().boost && realSpeed > this.car.GetVehicleController().MaxHorizontalVelocity)
         {
             realSpeed = this.car.GetVehicleController().MaxHorizontalVelocity;
         }

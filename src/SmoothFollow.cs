@@ -83,7 +83,7 @@ public class SmoothFollow : MonoBehaviour
 	}
 
 	/// <summary>
-	/// oldIndex is never set here, so this returns to whatever index was set in the inspector.
+	/// Returns to the preset kept in oldIndex.
 	/// </summary>
 	public void SetToOldCamera(float speed){
 		changeSpeed = speed;

@@ -121,6 +121,8 @@ public class LevelTests : LevelTest
 
         Run("tilt 0", "speed 40", "wait 6");
         Assert.Equal("SPD:111km/h", TextOf("Speed"));
+        Run("press Boost", "speed 60", "wait 0.5", "release Boost");
+        Assert.Equal("SPD:118km/h", TextOf("Speed"));
 
         Car.transform.eulerAngles = new Vector3(0, 5, 0);
         Run("wait 1.2");
@@ -261,7 +263,7 @@ public class LevelTests : LevelTest
         Run("touch FlyThrough", "leave FlyThrough", "touch FlyThrough");
         Assert.EndsWith("\n+800", TextOf("Info"));
         Assert.Equal(2, InGame.single.stuntPoint);
-        Run("touch FlyCircle");
+        Run("touch FlyCircle", "leave FlyCircle", "touch FlyCircle");
         Assert.EndsWith("\n+500", TextOf("Info"));
         Assert.Equal("7/6", TextOf("Breaks"));
         Assert.Equal(70 + 60 + 60 + 60 + 200 + 800 + 500, InGame.single.score);
@@ -315,6 +317,8 @@ public class LevelTests : LevelTest
         Assert.Equal("Car0", Camera());
 
         Run("touch CameraZone", "ground off", "wait 1");
+        Assert.Equal("Car1", Camera());
+        Run("click Pause", "click Continue", "wait 0.1");
         Assert.Equal("Car1", Camera());
         Run("ground on", "leave CameraZone", "wait 0.1");
         Assert.Equal("Car0", Camera());

@@ -161,8 +161,8 @@ namespace UnityEngine
             return l.ToArray();
         }
 
-        /// <summary>This object and its descendants, depth first; inactive ones included unless asked not to.</summary>
-        public T[] GetComponentsInChildren<T>(bool includeInactive = true)
+        /// <summary>This object and its descendants, depth first; inactive ones only when asked for.</summary>
+        public T[] GetComponentsInChildren<T>(bool includeInactive = false)
         {
             List<T> l = new List<T>();
             Collect(transform, includeInactive, l);
@@ -204,7 +204,7 @@ namespace UnityEngine
 
         public T GetComponent<T>() { return go.GetComponent<T>(); }
         public T[] GetComponents<T>() { return go.GetComponents<T>(); }
-        public T[] GetComponentsInChildren<T>(bool includeInactive = true) { return go.GetComponentsInChildren<T>(includeInactive); }
+        public T[] GetComponentsInChildren<T>(bool includeInactive = false) { return go.GetComponentsInChildren<T>(includeInactive); }
 
         public T GetComponentInParent<T>()
         {
