@@ -516,6 +516,20 @@ public class GarageTests : HostTest
     }
 
     [Fact]
+    public void CustomButtonOpensTheMenuOnceEverythingIsUnlockedAndUpgraded()
+    {
+        var car = Record<GDECarData>("car1");
+        foreach (var item in car.paint_list.Concat(car.wheel_list))
+        {
+            item.isunlock = true;
+        }
+        car.nowLevel = car.maxLevel - 1;
+        Run("load Grage", "wait 0.2", "click CustomButton", "wait 0.6");
+        Assert.True(Shown("CustomMenu"));
+        Assert.False(Shown("EnginePanel"));
+    }
+
+    [Fact]
     public void NextLevelUnlocksByItsMedalKind()
     {
         var main = Main.Sington();

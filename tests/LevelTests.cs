@@ -216,7 +216,7 @@ public class LevelTests : LevelTest
         Assert.True(Car.GetIsTilting());
         Assert.Equal("+" + InGame.single.GetTiltScore(), TextOf("Info").Split('\n').Last());
         Assert.Equal("1/3", TextOf("Stunts"));
-        Assert.NotNull(Host.Find("BalanceBar"));
+        Assert.True(Shown("BalanceBar"));
         Run("wait 1.5");
         Assert.False(Car.GetIsTilting());
         Assert.InRange(InGame.single.score, 1400, 1600);
@@ -409,14 +409,14 @@ public class LevelTests : LevelTest
         Assert.True(Car.isStop);
         Run("wait 6");
         Assert.Equal("00:01/02:28", TextOf("ResultTime"));
-        Assert.NotNull(Host.Find("TimeTick"));
+        Assert.True(Shown("TimeTick"));
         Assert.Equal("1/3", TextOf("ResultStars"));
         Assert.Throws<ArgumentException>(() => Host.Find("StarTick"));
         Assert.Equal("0/3", TextOf("ResultMission"));
         Assert.Equal("10", TextOf("ResultCoins"));
         Assert.Equal("100", TextOf("ResultScore"));
         Assert.Equal("Medal1", Host.Find("Medal").GetComponent<Image>().sprite.name);
-        Assert.NotNull(Host.Find("GameOverButtons/Next"));
+        Assert.True(Shown("GameOverButtons/Next"));
         Assert.Throws<ArgumentException>(() => Host.Find("NextLocked"));
 
         var user = Main.Sington().GetUserData();
@@ -464,7 +464,7 @@ public class LevelTests : LevelTest
         Assert.Equal("0/6", TextOf("Breaks"));
 
         Run("click Close", "touch FinishDoor", "wait 6");
-        Assert.NotNull(Host.Find("NextLocked"));
+        Assert.True(Shown("NextLocked"));
         Run("click Next", "wait 3");
         Assert.Equal("Grage", Application.loadedLevelName);
         Assert.DoesNotContain("LevelSelectPanel", Host.Show());
@@ -497,14 +497,14 @@ public class LevelTests : LevelTest
         Play(1, "Tutorial");
         Run("touch TutorialCube0", "swipe up");
         Assert.Equal(0f, TimeManager.scale);
-        Assert.NotNull(Host.Find("TutorialPanel/Tip0"));
+        Assert.True(Shown("TutorialPanel/Tip0"));
         Assert.Throws<ArgumentException>(() => Host.Find("Tip1"));
         Run("click CloseTip");
         Assert.Equal(1f, TimeManager.scale);
         Assert.Throws<ArgumentException>(() => Host.Find("TutorialPanel"));
 
         Run("touch TutorialCube1", "ground off");
-        Assert.NotNull(Host.Find("Tip1"));
+        Assert.True(Shown("Tip1"));
         Run("swipe up");
         Assert.Equal(1f, TimeManager.scale);
         Assert.Throws<ArgumentException>(() => Host.Find("TutorialPanel"));

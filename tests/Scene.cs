@@ -15,13 +15,23 @@ public abstract class HostTest
         StartHost(editor, null);
     }
 
+    /// <summary>The game's static fields with the values a new run starts with, read before any test runs the game.</summary>
+    static readonly (FieldInfo field, object value)[] NewRun = typeof(Main).Assembly.GetTypes()
+        .Where(t => !t.ContainsGenericParameters)
+        .SelectMany(t => t.GetFields(BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Static | BindingFlags.DeclaredOnly))
+        .Where(f => !f.IsLiteral && !f.IsInitOnly)
+        .Select(f => (f, f.GetValue(null))).ToArray();
+
     /// <summary>A new run of the host in the garage, on the given PlayerPrefs file (null: a new install kept in memory).</summary>
     protected static void StartHost(bool editor, string prefsFile)
     {
         DG.Tweening.DOTween.KillAll();
-        // A new install: the game's session hub loads the data and the saved progress again.
-        typeof(Main).GetField("single", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
-        Garage.initWidgets = false;
+        // A new run: no scene to load, no singletons, empty caches; the session hub loads the data and the saved progress again.
+        foreach (var (field, value) in NewRun)
+        {
+            field.SetValue(null, value);
+            (value as System.Collections.IList)?.Clear();
+        }
         Host.Start(editor, prefsFile);
     }
 
