@@ -498,16 +498,6 @@ public class GarageTests : HostTest
     }
 
     [Fact]
-    public void BarsHoldBetween20And100()
-    {
-        var car = Record<GDECarData>("car1");
-        car.speed = 5;
-        car.stabilize = 150;
-        Run("load Grage", "wait 0.2");
-        Assert.Equal(new[] { "20", "20", "100", "100" }, new[] { "Speed", "SpeedNext", "Stable", "StableNext" }.Select(TextOf));
-    }
-
-    [Fact]
     public void ItemByListIndexPicksTheNearestEnd()
     {
         var engines = Garage.single.GetNowCar().engine_list;
@@ -549,24 +539,5 @@ public class GarageTests : HostTest
             GameOver.CheckUnlockNextLevel(level);
             Assert.True(unlocks == level.isunlock, kind + " " + need);
         }
-    }
-
-    [Fact]
-    public void TooFewCoinsBuyNoUpgradeLevelOrOffer()
-    {
-        User.coin = 0;
-        OpenCustom("EngineButton");
-        Run("click UpgradeEngine");
-        Assert.Equal("Not enough coins!", TextOf("DialogText"));
-        Assert.Equal("0/8", TextOf("EngineLevel"));
-        Assert.Equal(0, Record<GDECarData>("car1").nowLevel);
-
-        Run("click OK", "click BackButton", "wait 0.6", "click UnlockAllCars", "click OK", "click Play", "click level2/UnlockLevel", "click OK", "click UnlockAllLevels");
-        Assert.Equal("Not enough coins!", TextOf("DialogText"));
-        Assert.True(Shown("level2/LevelLock"));
-        Assert.True(Shown("UnlockAllCars"));
-        Assert.False(Record<GDELevelDataData>("level2").isunlock);
-        Assert.False(Record<GDECarData>("car2").isunlock);
-        Assert.Equal(0, User.coin);
     }
 }

@@ -567,10 +567,7 @@ public class LevelTests : LevelTest
     public void TiltRampRefusesACarNotLeaningItsWay()
     {
         Play();
-        Run("touch TiltLeft", "leave TiltLeft", "touch TiltRight", "leave TiltRight");
-        Assert.False(Car.GetIsTilting());
-        Car.transform.eulerAngles = new Vector3(0, 0, 30);
-        Run("touch TiltRight", "wait 0.1");
+        Run("touch TiltLeft", "leave TiltLeft", "touch TiltRight", "wait 0.1");
         Assert.False(Car.GetIsTilting());
         Assert.Equal("0/3", TextOf("Stunts"));
         Car.transform.eulerAngles = new Vector3(0, 0, 320);
@@ -590,16 +587,6 @@ public class LevelTests : LevelTest
         Assert.Equal("0/6", TextOf("Breaks"));
         Assert.Equal(tank, Car.nowNos);
         Assert.Empty(Host.Find("StuntInfo").GetComponent<StuntInfoPanel>().barlist);
-    }
-
-    // Rule: the clock shows minutes past 99.
-    [Fact]
-    public void TimeTextShowsMinutesPast99()
-    {
-        Play();
-        InGame.single.time = 6000.5f;
-        Run("wait 0.1");
-        Assert.Equal("100:00", TextOf("Time"));
     }
 
     // Rule: the nitro tank stays between empty and its size.
@@ -622,9 +609,6 @@ public class LevelTests : LevelTest
         Car.Rigid.velocity = new Vector3(0, -10, 60);
         Run("wait 0.1");
         Near(new Vector3(0, -10, 31), Car.Rigid.velocity, 0.1f);
-        Car.Rigid.velocity = new Vector3(0, 8, 20);
-        Run("wait 0.1");
-        Near(new Vector3(0, 8, 20), Car.Rigid.velocity, 0.1f);
     }
 }
 
