@@ -41,8 +41,7 @@ public class AdditionResultReward : MonoBehaviour
     public float countTime = 0.5f;
 
     /// <summary>
-    /// Clears the texts and hides the ticks. Values and tick states are kept: GameOver, the only
-    /// caller, sets them all again right after (no tick of the coin and score rows is ever set).
+    /// Clears the texts and hides the ticks. Values and tick states are kept.
     /// </summary>
     public void Init()
     {

@@ -6,7 +6,7 @@ using UnityEngine;
 /// The game's sound player. It plays the clip Resources/Sound/&lt;name&gt; once: 2D sounds from
 /// AudioSources on its own object, which is kept across scenes; 3D sounds from a new object at a
 /// point, moved along with a transform while that transform lives. A source is removed when its
-/// sound has ended. Every caller passes a delay of 0, so each sound starts at once.
+/// sound has ended. Each sound starts at once, whatever the delay.
 /// </summary>
 public class LANVOZASound : MonoBehaviour
 {

@@ -23,8 +23,7 @@ public class LevelSelectRewardTypes : MonoBehaviour
     }
 
     /// <summary>
-    /// Places the map on the current level; LevelSelect.InitLevels, its caller, has already paid
-    /// each level through CheckRewardItems.
+    /// Places the map on the current level.
     /// </summary>
     public void DetectLevelFinishReward()
     {

@@ -83,7 +83,6 @@ public class UnlockTypePanel : SDKComponent
         analyticsAction = action;
     }
 
-    /// <summary>Every caller passes null for onFail, so no failure callback is kept.</summary>
     public void SetUnlockSuccessCallback(Action onSuccess, Action onFail)
     {
         this.onSuccess = onSuccess;

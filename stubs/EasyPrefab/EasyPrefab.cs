@@ -1,5 +1,4 @@
-// Stand-in for EasyPrefab (a level-building tool): the level prefab is already built, so loading only collects each part's registered values.
-using System.Collections.Generic;
+// Stand-in for EasyPrefab (a level-building tool): the level prefab is already built, so loading only asks each part for its values, which are not kept.
 using UnityEngine;
 
 /// <summary>On the root of a level prefab.</summary>
@@ -18,17 +17,12 @@ public class EasyPrefabNode : MonoBehaviour
 /// <summary>Base of components that keep extra values by name with the prefab.</summary>
 public class EasyPrefabExData : MonoBehaviour
 {
-    Dictionary<string, object> values;   // made per instance, never shared by a copied component
-
     /// <summary>Subclasses register their values here (calling base first).</summary>
     public virtual void GetExData()
     {
-        values = new Dictionary<string, object>();
     }
 
     protected void RegisterValue<T>(T value, string name)
     {
-        if (values == null) values = new Dictionary<string, object>();
-        values[name] = value;
     }
 }

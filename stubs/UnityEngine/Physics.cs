@@ -12,10 +12,10 @@ namespace UnityEngine
         public bool isKinematic;
         public RigidbodyConstraints constraints;
         public RigidbodyInterpolation interpolation;
-        internal Vector3 torque;   // the sum of AddTorque calls, kept as given
 
         public void Sleep() { velocity = angularVelocity = Vector3.zero; }
-        public void AddTorque(Vector3 torque) { this.torque += torque; }
+        /// <summary>Nothing is simulated, so a torque turns nothing.</summary>
+        public void AddTorque(Vector3 torque) { }
     }
 
     public class Collider : Component

@@ -1,6 +1,5 @@
 // Stand-in for the Unity engine (UnityEngine): audio, particles, rendering assets, AnimationCurve and the inspector attributes.
 using System;
-using System.Collections.Generic;
 
 namespace UnityEngine
 {
@@ -33,10 +32,9 @@ namespace UnityEngine
 
     public sealed class Sprite : Object { }
 
+    /// <summary>Nothing is drawn, so textures and their offsets are not kept.</summary>
     public class Material : Object
     {
-        readonly Dictionary<string, Texture> textures = new Dictionary<string, Texture>();
-        readonly Dictionary<string, Vector2> offsets = new Dictionary<string, Vector2>();
         public Color color = Color.white;
 
         internal Material() { }
@@ -45,12 +43,10 @@ namespace UnityEngine
         {
             name = source.name;
             color = source.color;
-            textures = new Dictionary<string, Texture>(source.textures);
-            offsets = new Dictionary<string, Vector2>(source.offsets);
         }
 
-        public void SetTexture(string name, Texture value) { textures[name] = value; }
-        public void SetTextureOffset(string name, Vector2 offset) { offsets[name] = offset; }
+        public void SetTexture(string name, Texture value) { }
+        public void SetTextureOffset(string name, Vector2 offset) { }
     }
 
     public class Renderer : Component
@@ -80,31 +76,10 @@ namespace UnityEngine
 
     public sealed class Camera : Behaviour { }
 
-    public struct Keyframe
-    {
-        public float time, value;
-    }
-
-    /// <summary>Evaluates linearly between its keys; before the first and after the last, their values.</summary>
+    /// <summary>No curve gets keys, and a curve without keys evaluates to 0.</summary>
     public sealed class AnimationCurve
     {
-        Keyframe[] k;
-
-        public AnimationCurve(params Keyframe[] keys)
-        {
-            k = (Keyframe[])keys.Clone();
-            Array.Sort(k, (a, b) => a.time.CompareTo(b.time));
-        }
-
-        public float Evaluate(float time)
-        {
-            if (k.Length == 0) return 0;
-            if (time <= k[0].time) return k[0].value;
-            for (int i = 1; i < k.Length; i++)
-                if (time <= k[i].time)
-                    return Mathf.Lerp(k[i - 1].value, k[i].value, Mathf.InverseLerp(k[i - 1].time, k[i].time, time));
-            return k[k.Length - 1].value;
-        }
+        public float Evaluate(float time) { return 0; }
     }
 
     public sealed class SerializeField : Attribute { }

@@ -64,22 +64,19 @@ namespace UnityEngine.UI
         public virtual Color color { get; set; } = Color.white;
     }
 
+    /// <summary>No text is laid out.</summary>
     public class TextGenerator
     {
-        public int fontSizeUsedForBestFit { get; internal set; }
+        public int fontSizeUsedForBestFit { get { return 0; } }
     }
 
     public class Text : Graphic
     {
         public string text = "";
-        public int fontSize = 14, resizeTextMaxSize = 40;
+        public int resizeTextMaxSize = 40;
         public bool resizeTextForBestFit;
 
-        /// <summary>With no layout, best fit uses the largest size allowed.</summary>
-        public TextGenerator cachedTextGenerator
-        {
-            get { return new TextGenerator { fontSizeUsedForBestFit = resizeTextForBestFit ? resizeTextMaxSize : fontSize }; }
-        }
+        public TextGenerator cachedTextGenerator { get { return new TextGenerator(); } }
     }
 
     public class Image : Graphic
@@ -129,42 +126,18 @@ namespace UnityEngine.UI
         public float alpha = 1;
     }
 
-    public struct UIVertex
-    {
-        public Vector3 position;
-        public Color32 color;
-    }
+    public struct UIVertex { }
 
-    /// <summary>The pre-5.2 vertex effect: a copy of the glyph vertices, offset and tinted, drawn under them.</summary>
+    /// <summary>The pre-5.2 vertex effect; nothing is drawn, so it changes no vertices.</summary>
     public class Shadow : UIBehaviour
     {
         public Color effectColor = new Color(0, 0, 0, 0.5f);
         public Vector2 effectDistance = new Vector2(1, -1);
-        public bool useGraphicAlpha = true;
 
         protected Shadow() { }
 
-        public virtual void ModifyVertices(List<UIVertex> verts)
-        {
-            if (IsActive()) ApplyShadow(verts, effectColor, 0, verts.Count, effectDistance.x, effectDistance.y);
-        }
+        public virtual void ModifyVertices(List<UIVertex> verts) { }
 
-        /// <summary>
-        /// Appends copies of verts[start..end) (they stay drawn on top) and turns the originals into the shadow:
-        /// moved by (x, y) and in the given colour, its alpha scaled by the vertex alpha if useGraphicAlpha.
-        /// </summary>
-        protected void ApplyShadow(List<UIVertex> verts, Color32 color, int start, int end, float x, float y)
-        {
-            for (int i = start; i < end; i++)
-            {
-                UIVertex v = verts[i];
-                verts.Add(v);
-                Color32 c = color;
-                if (useGraphicAlpha) c.a = (byte)(c.a * v.color.a / 255);
-                v.position = new Vector3(v.position.x + x, v.position.y + y, v.position.z);
-                v.color = c;
-                verts[i] = v;
-            }
-        }
+        protected void ApplyShadow(List<UIVertex> verts, Color color, int start, int end, float x, float y) { }
     }
 }

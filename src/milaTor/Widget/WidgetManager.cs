@@ -36,8 +36,8 @@ namespace milaTor.Widget
 
         /// <summary>
         /// show: true opens the panel, false closes it. closeOthers: true closes every other panel
-        /// first (a full screen), false opens it over them (a popup). The call sites always pass
-        /// false, false, true for the last three flags, which change nothing here.
+        /// first (a full screen), false opens it over them (a popup). The last three flags change
+        /// nothing here.
         /// Returns the panel, or null when the scene has none of that name.
         /// </summary>
         public GameObject Push(WidgetName widget, bool show = true, bool closeOthers = true, bool flag3 = false, bool flag4 = false, bool flag5 = true)

@@ -1,6 +1,4 @@
-/// <summary>
-/// The first-purchase pack offer. There is no billing, so it is never bought and stays offered.
-/// </summary>
+// Stand-in for the shop's first-purchase pack (FirstPurchaseSingleton): no billing, so it is never bought and stays offered.
 public class FirstPurchaseSingleton
 {
     public static readonly FirstPurchaseSingleton instance = new FirstPurchaseSingleton();
