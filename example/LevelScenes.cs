@@ -113,6 +113,7 @@ public static class LevelScenes
 
         var nos = ui.nosBar = Build.Add<NosBar>("NosBar", t);
         nos.valueBar = Build.Image("NosValue", nos.transform);
+        nos.valueBar.color = new Color(0, 0.5f, 1);
         nos.valueBarProcess = Build.Bar(nos.gameObject, nos.valueBar);
 
         ui.sensitivityBar = Build.Add<Slider>("Sensitivity", t);

@@ -61,7 +61,7 @@ public class AutoRotation : MonoBehaviour
         {
             // Starts from the current rotation so turning the control back on does not snap the
             // view.
-            angle = transform.eulerAngles;
+            angle = transform.localEulerAngles;
             ClampAngle();
             nowAngle = angle;
         }

@@ -19,9 +19,10 @@ public class CAR : MonoBehaviour
             var targetAngles = Quaternion.RotateTowards(transform.rotation, Quaternion.Euler(transform.eulerAngles.x, 180, transform.eulerAngles.z), 20 * Time.deltaTime).eulerAngles;
             if (Mathf.Abs(transform.eulerAngles.y-180)>0.5f)
             {
-                // Sets angular velocity so one frame covers this step; the 0.5 degree dead zone
-                // stops jitter near the target.
-                GetComponent<Rigidbody>().angularVelocity = (targetAngles - transform.eulerAngles) / (20 * Time.deltaTime);
+                // Sets angular velocity, in radians per second, so one frame covers this step taken
+                // the short way round; the 0.5 degree dead zone stops jitter near the target.
+                var step = targetAngles - transform.eulerAngles;
+                GetComponent<Rigidbody>().angularVelocity = new Vector3(Mathf.DeltaAngle(0, step.x), Mathf.DeltaAngle(0, step.y), Mathf.DeltaAngle(0, step.z)) * Mathf.Deg2Rad / Time.deltaTime;
             }
             else
             {

@@ -73,13 +73,13 @@ public class CameraTrigger : EasyPrefabExData {
     void OnDrawGizmos()
     {
         Gizmos.color = Color.yellow;
-        Gizmos.DrawSphere(cameraPoint.position, 0.3f);
+        if (cameraPoint) Gizmos.DrawSphere(cameraPoint.position, 0.3f);
     }
 
     void OnDrawGizmosSelected()
     {
         Gizmos.color = Color.yellow;
-        Gizmos.DrawSphere(cameraPoint.position, 0.3f);
+        if (cameraPoint) Gizmos.DrawSphere(cameraPoint.position, 0.3f);
         Gizmos.color = new Color(1, 1, 0, 0.5f);
         Gizmos.DrawCube(transform.position + GetComponent<BoxCollider>().center, GetComponent<BoxCollider>().size);
     }

@@ -403,10 +403,10 @@ public class CarInput : MonoBehaviour {
         }
         else
         {
-            // Presses the car down with torque only when grounded and not tilting.
+            // Presses the car down with a force only when grounded and not tilting.
             if (car.isGround && !Tilting && Mathf.Abs(car.downForce) > 0)
             {
-                car.Rigid.AddTorque(-transform.up * car.downForce);
+                car.Rigid.AddForce(-transform.up * car.downForce);
             }
         }
     }

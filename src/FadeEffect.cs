@@ -51,12 +51,12 @@ public class FadeEffect : MonoBehaviour {
     }
 
 	/// <summary>
-	/// The fade back only runs when a receiver was given. With no mobj the black overlay stays and
-	/// single is never cleared.
+	/// Fades back after keeptime, with or without a receiver; FadeOver2 sends the message if one
+	/// was given.
 	/// </summary>
 	void FadeOver()
 	{
-		if(mobj != null) fader.DOFade(0,ftime).SetEase(Ease.Linear).SetUpdate(true).OnComplete(FadeOver2).SetDelay(keeptime);
+		fader.DOFade(0,ftime).SetEase(Ease.Linear).SetUpdate(true).OnComplete(FadeOver2).SetDelay(keeptime);
 	}
 
 	public void StartFade()

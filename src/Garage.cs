@@ -161,6 +161,7 @@ public class Garage : SDKComponent
     {
         if (nextClickTimeLeft > 0)
         {
+            nextClickTimeLeft = 0;
             OnDoubleClickEvent();
         }
         else

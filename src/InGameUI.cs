@@ -164,7 +164,7 @@ public class InGameUI : MonoBehaviour {
 		// Delayed by 0.5 s, about the length of the panel tweens, and tagged with gamePause so
 		// PauseGame can cancel it.
 		DOVirtual.DelayedCall(0.5f,()=>{
-			gamePause.SetActive(true);
+			gamePause.SetActive(false);
 		}).SetId(gamePause);
 	}
 

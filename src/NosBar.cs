@@ -35,8 +35,9 @@ public class NosBar : MonoBehaviour {
 	}
 
 	void StopChangeColor(){
-		// Completing on kill puts the colour back to the tween's end value.
+		// Kills the flashing and puts the bar back to its own colour.
 		valueBar.DOKill(true);
+		valueBar.color = oldColor;
 		isColorChange = false;
 	}
 

@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Starts a tilt for any collider entering, with no check that it is the car.
+/// Starts a tilt when the car enters.
 /// </summary>
 public class Tiltitem : MonoBehaviour {
     public bool isleft = true;
@@ -23,7 +23,8 @@ public class Tiltitem : MonoBehaviour {
 
     void OnTriggerEnter(Collider other)
     {
-        InGame.single.StartTilt(transform.eulerAngles, yPosition, isleft, distance, speed);
+        if (InGame.single.IsChildOfCar(other.transform))
+            InGame.single.StartTilt(transform.eulerAngles, yPosition, isleft, distance, speed);
     }
 
     /// <summary>

@@ -59,6 +59,12 @@ public class TouchPlanel : MonoBehaviour {
 						}
 					}
 				}
+				// A cancelled touch is no swipe: its start record goes, so a later touch with the same
+				// fingerId is matched to its own record.
+				if(Input.touches[i].phase == TouchPhase.Canceled)
+				{
+					touchers.RemoveAll(t => t.touchId == Input.touches[i].fingerId);
+				}
 			}
 		} 
 	}
@@ -66,7 +72,7 @@ public class TouchPlanel : MonoBehaviour {
 	void DealTouch(Vector2 touchePosition,Toucher startToucer)
 	{
 
-		if(hasAvailbale && InGame.single.gameState != InGame.GameState.Run){
+		if(car == null || hasAvailbale && InGame.single.gameState != InGame.GameState.Run){
 			return;
 		}
 
@@ -120,8 +126,7 @@ public class TouchPlanel : MonoBehaviour {
 		}else{
 			Debug.Log("TooSlow");
 		}
-		// The record is removed even when the swipe is rejected. Touches that end in Canceled are
-		// never removed.
+		// The record is removed even when the swipe is rejected.
 		touchers.Remove(startToucer);
 
 

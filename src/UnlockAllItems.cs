@@ -105,20 +105,20 @@ public class UnlockAllItems_CarsAndLevels : UnlockAllItems_Cars
     public LevelSelect levelSelect;
     public override bool IsInShowCondition()
     {
-        // Shown only while both cars and levels still have something locked; if either set is
-        // fully unlocked the combined offer hides.
-        bool result = HasLockItems(allDatas)&&HasLockItems(levelSelect.levelDatas);
+        // Shown while cars or levels still have something locked; once both sets are fully
+        // unlocked the combined offer hides.
+        bool result = HasLockItems(allDatas)||HasLockItems(levelSelect.levelDatas);
         return result;
     }
     public override void UnlockAllSuccess()
     {
-        base.UnlockAllSuccess();
-        // The levels are unlocked after the base has already refreshed visibility and broadcast,
-        // so those ran before this step.
+        // The levels are unlocked before the base refreshes visibility and broadcasts, so those
+        // see them unlocked.
         for (int i = 0; i < levelSelect.levelDatas.Count; i++)
         {
             levelSelect.levelDatas[i].isunlock = true;
         }
+        base.UnlockAllSuccess();
         levelSelect.InitLevels();
     }
 }

@@ -304,7 +304,7 @@ public class VehicleController : MonoBehaviour
                 {
                     if(currentVelocity.magnitude< driftingLowSpeed)
                     {
-                        Rigid.velocity = currentVelocity.normalized* driftingLowSpeed;
+                        Rigid.velocity = currentVelocity.normalized* driftingLowSpeed + Vector3.up * Rigid.velocity.y;
                     }
                 }
 
@@ -491,8 +491,8 @@ public class VehicleController : MonoBehaviour
             }
             else
             {
-                // The drift ends once grip returns and the keep timer has run out.
-                driftingKeepTime -= Time.deltaTime;
+                // The drift ends once grip returns and the keep timer, counted down in Update, has
+                // run out.
                 if (driftingKeepTime <= 0)
                 {
                     drifting = false;
@@ -600,7 +600,7 @@ public class VehicleController : MonoBehaviour
         }
 
         // Check each wheel.
-        for (int i = 0; i < NumWheels; i++)
+        for (int i = 0; i < Wheels.Count; i++)
         {
             WheelControl Wheel = Wheels[i];
 
@@ -897,7 +897,7 @@ public class VehicleController : MonoBehaviour
             // Leans the body from pitch and yaw rates, held to ±30 and ±10 degrees.
             verticalLean = Mathf.Clamp(Mathf.Lerp(verticalLean, localAngularVelocity.x * 4, Time.deltaTime * 10), -30, 30);
             horizontalLean = Mathf.Clamp(Mathf.Lerp(horizontalLean, localAngularVelocity.y * 6 * velocityForwardSign, Time.deltaTime * 5), -10, 10);
-            Quaternion quat = Quaternion.Euler(verticalLean, chassis.transform.localRotation.y, horizontalLean);
+            Quaternion quat = Quaternion.Euler(verticalLean, chassis.transform.localEulerAngles.y, horizontalLean);
             chassis.transform.localRotation = quat;
         }
     }

@@ -90,8 +90,9 @@ public class WheelControl
 
     public void ResetToNomarl()
     {
-        // Already on the default effect, so the emission reset and the raiseDust reload are
-        // skipped.
+        // Dust for the default effect follows the scene setting, not the last ground's flag.
+        raiseDust = SceneDate.single.raiseDust;
+        // Already on the default effect, so the emission reset is skipped.
         if (wheelGtoundEffect == wheelGtoundEffectList[0])
             return;
         for (int i = 0; i < wheelGtoundEffectList.Length; i++)
@@ -101,8 +102,6 @@ public class WheelControl
                 wheelGtoundEffectList[i].enableEmission = false;
             }
         }
-        // Dust for the default effect follows the scene setting, not the last ground's flag.
-        raiseDust = SceneDate.single.raiseDust;
         // Index 0 is always the default effect, so the list must not be empty here.
         wheelGtoundEffect = wheelGtoundEffectList[0];
     }

@@ -408,6 +408,10 @@ public class GarageTests : HostTest
         Run("wait 0.6");
         Assert.Equal("Car 2", TextOf("CarName"));
         Assert.False(Shown("Fader"));
+
+        FadeEffect.DoFade(0.3f);
+        Run("wait 0.8");
+        Assert.False(Shown("Fader"));
     }
 
     [Fact]
@@ -445,6 +449,33 @@ public class GarageTests : HostTest
         Run("wait 0.4");
         Assert.Equal(Vector3.zero, first.transform.localScale);
         Assert.Equal(Vector3.zero, next.transform.localScale);
+    }
+
+    // A new Show, Hide or Set replaces the element's running tween: the old one neither writes nor ends the group.
+    [Fact]
+    public void ShowHideAndSetReplaceTheRunningTween()
+    {
+        var first = Build.Tween(Build.Object("First"), "First");
+        first.useTweenOverCall = true;
+        first.ShowOverNextIDToPlayer = "Next";
+        var next = Build.Tween(Build.Object("Next"), "Next");
+        next.SetHide();
+        Run("wait 0.1");
+        first.Hide();
+        Run("wait 0.1");
+        first.Show();
+        Run("wait 0.25");
+        Assert.True(first.isTweening);
+        Assert.Equal(Vector3.zero, next.transform.localScale);
+
+        var mover = Build.Add<UITween_OldVersion.UITween_OldVersion>("Mover");
+        mover.isTransfromPosition = true;
+        mover.showTargetPosition = new Vector3(100, 0, 0);
+        mover.Show();
+        Run("wait 0.1");
+        mover.SetHide();
+        Run("wait 0.5");
+        Assert.Equal(Vector3.zero, mover.transform.localPosition);
     }
 
     [Fact]

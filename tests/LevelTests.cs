@@ -154,6 +154,7 @@ public class LevelTests : LevelTest
         Run("wait 0.5");
         Assert.False(Vehicle.boost);
         Assert.Equal(0f, Car.nowNos);
+        Assert.Equal(new Color(0, 0.5f, 1), Host.Find("NosValue").GetComponent<Image>().color);
         Assert.Equal("Car0", Camera());
         Assert.False(Shakes());
     }
@@ -168,9 +169,9 @@ public class LevelTests : LevelTest
         Assert.Equal("CarDrifting", Camera());
         string notice = TextOf("Info");
         Assert.Equal("+" + InGame.single.GetDriftScore(), notice.Split('\n').Last());
-        Run("wait 1");
+        Run("wait 2.8");
         Assert.False(InGame.single.IsDrifting());
-        Assert.InRange(InGame.single.score, 500, 800);
+        Assert.InRange(InGame.single.score, 2900, 3100);
         int paid = InGame.single.score;
 
         Run("speed 20", "press Brake", "release Brake", "wait 0.2", "touch Wall", "wait 0.1");
@@ -190,6 +191,11 @@ public class LevelTests : LevelTest
     public void AirStuntPaysOnAGoodLandingAndCrashesOnABadOne()
     {
         Play();
+        // A cancelled touch leaves no record for a later swipe with the same finger.
+        EngineHost.SetTouches(new[] { new Touch { fingerId = 1, phase = TouchPhase.Began } });
+        Host.Wait(Host.FrameTime);
+        EngineHost.SetTouches(new[] { new Touch { fingerId = 1, phase = TouchPhase.Canceled } });
+        Run("wait 0.6");
         float tank = Car.nowNos;
         Run("press Throttle", "speed 20", "ground off", "swipe up", "wait 2", "ground on", "wait 0.1");
         Assert.Equal("Front Flip\n+200", TextOf("Info"));
@@ -448,6 +454,7 @@ public class LevelTests : LevelTest
         Run("wait 2");
         Assert.Equal(time, InGame.single.time);
         Run("click Continue", "wait 1");
+        Assert.False(InGame.single.ui.gamePause.activeSelf);
         Assert.Equal(1f, TimeManager.scale);
         Assert.InRange(InGame.single.time - time, 0.9f, 1.1f);
 
@@ -639,7 +646,7 @@ public class LevelEditorTests : LevelTest
 
         var parked = Host.Find("ParkedCar").GetComponent<Rigidbody>();
         Run("key H down", "wait 0.1");
-        Assert.True(parked.angularVelocity.y > 0);
+        Assert.Equal(20 * Mathf.Deg2Rad, parked.angularVelocity.y, 2);
         Run("key H up");
         Assert.Equal(Vector3.zero, parked.angularVelocity);
     }

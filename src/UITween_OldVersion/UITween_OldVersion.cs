@@ -132,6 +132,7 @@ namespace UITween_OldVersion
 
         private RectTransform rectTransform;
         private Graphic image;
+        private Tweener tweener;
 
         /// <summary>
         /// Filled by ChangeToNewVersion; hidden so the inspector does not show it.
@@ -228,7 +229,10 @@ namespace UITween_OldVersion
                 SendMessage("YILIUIShow", SendMessageOptions.DontRequireReceiver);
             }, ignoreTimeScale);
 
-            Tweener tweener = null;
+            // Kills this element's tween still running from an earlier Show or Hide, so only the
+            // new one writes the property and ends in TweenOver.
+            if (tweener != null) tweener.Kill();
+            tweener = null;
             switch (tweenType)
             {
                 case UITweenType.uiPosition:
@@ -337,7 +341,8 @@ namespace UITween_OldVersion
                 SendMessage("YILIUIHide", SendMessageOptions.DontRequireReceiver);
             }, ignoreTimeScale);
 
-            Tweener tweener = null;
+            if (tweener != null) tweener.Kill();
+            tweener = null;
             switch (tweenType)
             {
                 case UITweenType.uiPosition:
@@ -490,9 +495,7 @@ namespace UITween_OldVersion
             switch (tweenType)
             {
                 case UITweenType.uiPosition:
-                    // Uses the field cached in Awake, not GetRectTrandform, so this relies on
-                    // Awake having run.
-                    rectTransform.DOKill(false);
+                    transform.DOKill(false);
                     if (!isTransfromPosition)
                     {
                         GetRectTrandform().anchoredPosition3D = showTargetPosition;
@@ -545,7 +548,7 @@ namespace UITween_OldVersion
             switch (tweenType)
             {
                 case UITweenType.uiPosition:
-                    rectTransform.DOKill(false);
+                    transform.DOKill(false);
                     if (!isTransfromPosition)
                     {
                         GetRectTrandform().anchoredPosition3D = hidePosition;
@@ -600,8 +603,8 @@ namespace UITween_OldVersion
 
 
         /// <summary>
-        /// Called when the last loop of a show or hide ends; it also runs for a tween that was
-        /// replaced, since starting a new tween does not kill the old one.
+        /// Called when the last loop of a show or hide ends; a tween replaced by a later Show or
+        /// Hide is killed first and does not call it.
         /// </summary>
         void TweenOver()
         {

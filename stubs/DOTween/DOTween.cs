@@ -172,6 +172,15 @@ namespace DG.Tweening
         }
     }
 
+    public static class TweenExtensions
+    {
+        /// <summary>Kills the tween; with complete it first snaps to its end.</summary>
+        public static void Kill(this Tween t, bool complete = false)
+        {
+            t.Finish(complete);
+        }
+    }
+
     public static class TweenSettingsExtensions
     {
         public static T SetEase<T>(this T t, Ease ease) where T : Tween

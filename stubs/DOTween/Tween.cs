@@ -100,14 +100,14 @@ namespace DG.Tweening
             else Apply(Value(completedLoops, position / duration));
         }
 
-        /// <summary>Kills the tween; with complete it first snaps to the end value and calls OnComplete.</summary>
+        /// <summary>Kills the tween; with complete it first snaps to the end value and calls OnComplete (not for infinite loops, which have no end, as in DOTween).</summary>
         internal void Finish(bool complete)
         {
             if (!alive) return;
             alive = false;
-            if (!complete || TargetGone) return;
+            if (!complete || TargetGone || loops == -1) return;
             if (!started) Begin();
-            Apply(Value(loops == -1 ? completedLoops : loops - 1, 1));
+            Apply(Value(loops - 1, 1));
             if (onComplete == null) return;
             try
             {
@@ -308,10 +308,10 @@ namespace DG.Tweening
             tweens.RemoveAll(t => !t.alive);
         }
 
-        /// <summary>Alive tweens whose target or id equals targetOrId (a copy: callbacks may change the list).</summary>
+        /// <summary>Alive tweens whose target or id equals targetOrId (a copy: callbacks may change the list); null finds none, as in DOTween.</summary>
         internal static List<Tween> Find(object targetOrId)
         {
-            return tweens.FindAll(t => t.alive && (Equals(targetOrId, t.target) || Equals(targetOrId, t.id)));
+            return tweens.FindAll(t => t.alive && targetOrId != null && (Equals(targetOrId, t.target) || Equals(targetOrId, t.id)));
         }
     }
 }

@@ -235,13 +235,15 @@ namespace UnityEngine
         public static float Lerp(float a, float b, float t) { return a + (b - a) * Clamp01(t); }
         public static float InverseLerp(float a, float b, float v) { return a != b ? Clamp01((v - a) / (b - a)) : 0; }
 
-        public static float LerpAngle(float a, float b, float t)
+        public static float DeltaAngle(float current, float target)
         {
-            float d = (b - a) % 360;
+            float d = (target - current) % 360;
             if (d < 0) d += 360;
             if (d > 180) d -= 360;
-            return a + d * Clamp01(t);
+            return d;
         }
+
+        public static float LerpAngle(float a, float b, float t) { return a + DeltaAngle(a, b) * Clamp01(t); }
 
         public static float MoveTowards(float current, float target, float maxDelta)
         {

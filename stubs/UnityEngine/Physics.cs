@@ -16,6 +16,8 @@ namespace UnityEngine
         public void Sleep() { velocity = angularVelocity = Vector3.zero; }
         /// <summary>Nothing is simulated, so a torque turns nothing.</summary>
         public void AddTorque(Vector3 torque) { }
+        /// <summary>Nothing is simulated, so a force moves nothing.</summary>
+        public void AddForce(Vector3 force) { }
     }
 
     public class Collider : Component

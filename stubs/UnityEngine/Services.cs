@@ -7,7 +7,7 @@ using System.Text;
 
 namespace UnityEngine
 {
-    public enum TouchPhase { Began, Ended }
+    public enum TouchPhase { Began, Ended, Canceled }
 
     public struct Touch
     {
