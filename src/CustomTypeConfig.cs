@@ -27,40 +27,36 @@ public class CustomTypeConfig {
 	public static void ChangeToState(List<CustomTypeConfig> customTypes, GarageState targetCustomType) {
 		bool withoutTween = false;
 		bool ignorePreState = false;
-		List<ThreeStateButton> list = new List<ThreeStateButton>();
-		List<ThreeStateButton> list2 = new List<ThreeStateButton>();
-		List<string> list3 = new List<string>();
-		List<string> list4 = new List<string>();
+		List<ThreeStateButton> chosenButtons = new List<ThreeStateButton>();
+		List<ThreeStateButton> otherButtons = new List<ThreeStateButton>();
+		List<string> showTweenIds = new List<string>();
+		List<string> hideTweenIds = new List<string>();
 		for (int i = 0; i < customTypes.Count; i++) {
-			bool flag = customTypes[i].customType == targetCustomType;
-			if (flag) {
+			bool isTarget = customTypes[i].customType == targetCustomType;
+			if (isTarget) {
 				withoutTween = customTypes[i].withoutTween;
 				ignorePreState = customTypes[i].ignorePreState;
 			}
-			bool flag2 = customTypes[i].customButton != null;
-			if (flag2) {
-				AddToList<ThreeStateButton>(ref list, ref list2, flag, customTypes[i].customButton);
+			if (customTypes[i].customButton != null) {
+				AddToList(ref chosenButtons, ref otherButtons, isTarget, customTypes[i].customButton);
 			}
-			bool flag3 = !string.IsNullOrEmpty(customTypes[i].customPanelTweenId);
-			if (flag3) {
-				AddToList<string>(ref list3, ref list4, flag, customTypes[i].customPanelTweenId);
+			if (!string.IsNullOrEmpty(customTypes[i].customPanelTweenId)) {
+				AddToList(ref showTweenIds, ref hideTweenIds, isTarget, customTypes[i].customPanelTweenId);
 			}
 			// Button tweens are the reverse of panels: every other type's button tween is shown
 			// and the target's is left untouched. Empty ids are skipped.
-			bool flag4 = !flag && !string.IsNullOrEmpty(customTypes[i].customButtonTweenId);
-			if (flag4) {
-				AddToList<string>(ref list3, ref list4, !flag, customTypes[i].customButtonTweenId);
+			if (!isTarget && !string.IsNullOrEmpty(customTypes[i].customButtonTweenId)) {
+				AddToList(ref showTweenIds, ref hideTweenIds, !isTarget, customTypes[i].customButtonTweenId);
 			}
 		}
-		ThreeStateButton.SetChoosed(list, true);
-		ThreeStateButton.SetChoosed(list2, false);
-		bool flag5 = !withoutTween;
-		if (flag5) {
-			UITween.ShowTween(list3, ignorePreState);
-			UITween.HideTween(list4, ignorePreState);
+		ThreeStateButton.SetChoosed(chosenButtons, true);
+		ThreeStateButton.SetChoosed(otherButtons, false);
+		if (!withoutTween) {
+			UITween.ShowTween(showTweenIds, ignorePreState);
+			UITween.HideTween(hideTweenIds, ignorePreState);
 		} else {
-			UITween.SetTweenTarget(list3);
-			UITween.SetTweenHide(list4);
+			UITween.SetTweenTarget(showTweenIds);
+			UITween.SetTweenHide(hideTweenIds);
 		}
 	}
 
@@ -69,16 +65,16 @@ public class CustomTypeConfig {
 	/// empty string.
 	/// </summary>
 	public static string GetString(List<string> list) {
-		string text = string.Empty;
+		string joined = string.Empty;
 		for (int i = 0; i < list.Count; i++) {
-			text += list[i];
-			text += ",";
+			joined += list[i];
+			joined += ",";
 		}
-		return text;
+		return joined;
 	}
 
-	public static void AddToList<T>(ref List<T> showList, ref List<T> hideList, bool flag, T item) {
-		List<T> list = flag ? showList : hideList;
+	public static void AddToList<T>(ref List<T> showList, ref List<T> hideList, bool toShow, T item) {
+		List<T> list = toShow ? showList : hideList;
 		list.Add(item);
 	}
 
@@ -88,8 +84,7 @@ public class CustomTypeConfig {
 	/// </summary>
 	public static CustomTypeConfig GetCustomConfig(List<CustomTypeConfig> customTypes, GarageState targetCustomType) {
 		for (int i = 0; i < customTypes.Count; i++) {
-			bool flag = customTypes[i].customType == targetCustomType;
-			if (flag) {
+			if (customTypes[i].customType == targetCustomType) {
 				return customTypes[i];
 			}
 		}
