@@ -101,9 +101,7 @@ public class CarInput : MonoBehaviour {
     /// </summary>
     void LoadData()
     {
-        string dataName = carName;
-
-        GDEDataExtensions.TryGetCustom(dataName, out cardata);
+        GDEDataExtensions.TryGetCustom(carName, out cardata);
 
         float speedBase = cardata.speed + cardata.engine_list[cardata.nowLevel].speed + cardata.nowNos.speed + cardata.nowwheel.speed;
         if (speedBase < 20)
@@ -467,15 +465,9 @@ public class CarInput : MonoBehaviour {
             }
             if (openRepairDirection && nowSelfCtrlKeepTime == 0)
             {
-                bool repairCando = false;
-
                 // Tilt mode checks the actual steering value; button mode checks the target, since
                 // value may still be easing back to zero.
                 if (Mathf.Abs(car.steering) < repairDirectionDeadZone && useGSensor || target == 0 && !useGSensor)
-                {
-                    repairCando = true;
-                }
-                if (repairCando)
                 {
                     if (InGame.single.nowRoadTrigger != null)
                     {

@@ -99,8 +99,7 @@ public class CarItem : ToBreakItem
 
     void OnEnter(Collider collider)
     {
-        bool isChild = InGame.single.IsChildOfCar(collider.transform);
-        if (isChild)
+        if (InGame.single.IsChildOfCar(collider.transform))
         {
             connectBody += 1;
             LANVOZASound.Single().PlaySound("carbodyHit", transform.position, transform);

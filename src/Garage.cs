@@ -312,7 +312,7 @@ public class Garage : SDKComponent
     [ContextMenu("ShowGarageTip1")]
     public void ShowGarageTip1()
     {
-        GameObject tip1 = Instantiate(Resources.Load("Garege_Tip1")) as GameObject;
+        Instantiate(Resources.Load("Garege_Tip1"));
         PlayerPrefs.SetInt("ShowGarageTip1", PlayerPrefs.GetInt("ShowGarageTip1", 0) + 1);
     }
 

@@ -78,8 +78,7 @@ public class SmoothFollow : MonoBehaviour
 	public void SetCameraIndex(string cname,float speed)
 	{
 		changeSpeed = speed;
-		int index = RetrunCamera(cname);
-		nowIndex = index;
+		nowIndex = RetrunCamera(cname);
 	}
 
 	/// <summary>

@@ -19,10 +19,9 @@ public class Star : MonoBehaviour
             starData = GDEDataExtensions.TryGetCustom<GameDataEditor.GDERoadPropsData>("star");
         }
 
-        GameDataEditor.GDERoadPropsData  data = starData;
         // If the data is missing, the score set in the inspector is kept.
-        if(data!=null){
-        score = data.score;
+        if(starData!=null){
+        score = starData.score;
         }
         transform.DOMoveY(0.5f, 0.5f).SetEase(Ease.InOutSine).SetLoops(-1, LoopType.Yoyo).SetRelative();
         transform.DORotate(new Vector3(360, 0, 0), 1, RotateMode.LocalAxisAdd).SetEase(Ease.Linear).SetLoops(-1).SetDelay(delay);

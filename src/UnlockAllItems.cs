@@ -36,10 +36,9 @@ public class UnlockAllItems_Base<T> :AnalyticsEvent where T:IGDEPropertyIsunlock
     [ContextMenu("UnlockAllSuccess")]
     public virtual void UnlockAllSuccess()
     {
-        List<T> list = allDatas;
-        for (int i = 0; i < list.Count; i++)
+        for (int i = 0; i < allDatas.Count; i++)
         {
-            SetItemUnlock(list[i]);
+            SetItemUnlock(allDatas[i]);
         }
         // The list starts with one empty message by default, so an empty name is posted unless it
         // is changed.
@@ -58,8 +57,7 @@ public class UnlockAllItems_Base<T> :AnalyticsEvent where T:IGDEPropertyIsunlock
     }
     public virtual bool IsInShowCondition()
     {
-        bool result = HasLockItems(allDatas);
-        return result;
+        return HasLockItems(allDatas);
     }
     public static bool HasLockItems<DataType>(List<DataType> list) where DataType : IGDEPropertyIsunlock
     {
@@ -107,8 +105,7 @@ public class UnlockAllItems_CarsAndLevels : UnlockAllItems_Cars
     {
         // Shown while cars or levels still have something locked; once both sets are fully
         // unlocked the combined offer hides.
-        bool result = HasLockItems(allDatas)||HasLockItems(levelSelect.levelDatas);
-        return result;
+        return HasLockItems(allDatas)||HasLockItems(levelSelect.levelDatas);
     }
     public override void UnlockAllSuccess()
     {
