@@ -82,7 +82,7 @@ public class FadeEffect : MonoBehaviour {
 		if(single == null)
 		{
 			// Needs a "FadeCanvas" prefab under Resources with a FadeEffect on its root.
-			single = (Instantiate(Resources.Load("FadeCanvas")) as GameObject).GetComponent<FadeEffect>();;
+			single = (Instantiate(Resources.Load("FadeCanvas")) as GameObject).GetComponent<FadeEffect>();
 			single.ftime = ftime;
             single.keeptime = keeptime;
 			single.mobj = messobj;
@@ -99,7 +99,7 @@ public class FadeEffect : MonoBehaviour {
     {
         if (single == null)
         {
-            single = (Instantiate(Resources.Load("FadeCanvas")) as GameObject).GetComponent<FadeEffect>();;
+            single = (Instantiate(Resources.Load("FadeCanvas")) as GameObject).GetComponent<FadeEffect>();
 
             // Keeps the fader alive across the load so it can fade the new scene back in.
             DontDestroyOnLoad(single);
@@ -119,7 +119,7 @@ public class FadeEffect : MonoBehaviour {
     {
         if (single == null)
         {
-            single = (Instantiate(Resources.Load("FadeCanvas")) as GameObject).GetComponent<FadeEffect>();;
+            single = (Instantiate(Resources.Load("FadeCanvas")) as GameObject).GetComponent<FadeEffect>();
 
             DontDestroyOnLoad(single);
             single.ftime = ftime;

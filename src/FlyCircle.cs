@@ -26,9 +26,9 @@ public class FlyCircle : MonoBehaviour {
 	void Start () {
         GameDataEditor.GDERoadPropsData date;
         // Values come from game data; if a lookup fails, reading date or sdate below fails.
-        GameDataEditor.DictionaryExtensions.TryGetCustom<string, object, GameDataEditor.GDERoadPropsData>(Main.Sington().GetGameDate(), "aerobat", out date);
+        GameDataEditor.DictionaryExtensions.TryGetCustom(Main.Sington().GetGameDate(), "aerobat", out date);
         GameDataEditor.GDESpecialStuntData sdate;
-        GameDataEditor.DictionaryExtensions.TryGetCustom<string, object, GameDataEditor.GDESpecialStuntData>(Main.Sington().GetGameDate(), "id553", out sdate);
+        GameDataEditor.DictionaryExtensions.TryGetCustom(Main.Sington().GetGameDate(), "id553", out sdate);
         bscore = date.score;
         bnosValue = date.nosadd;
         bpoint = date.point;

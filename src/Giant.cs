@@ -13,7 +13,7 @@ public class Giant : MonoBehaviour {
     void Awake()
     {
         GameDataEditor.GDESpecialStuntData sdate;
-        GameDataEditor.DictionaryExtensions.TryGetCustom<string, object, GameDataEditor.GDESpecialStuntData>(Main.Sington().GetGameDate(), "id551", out sdate);
+        GameDataEditor.DictionaryExtensions.TryGetCustom(Main.Sington().GetGameDate(), "id551", out sdate);
         score = sdate.score;
         addnos = sdate.nosadd;
         point = sdate.point;

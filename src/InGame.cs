@@ -125,7 +125,7 @@ public class InGame : MonoBehaviour {
 
 
         // Collected once; items spawned later are not culled by RoadItemDeal.
-        this.roadItems = GameObject.FindGameObjectsWithTag("RoadItem").ToList<GameObject>();
+        this.roadItems = GameObject.FindGameObjectsWithTag("RoadItem").ToList();
         AnalyticsEvent.LogEvent("Level " + Main.Sington().nowLevel, Application.loadedLevelName, " Count:", 0);
     }
 
@@ -446,7 +446,7 @@ public class InGame : MonoBehaviour {
         this.gameState = GameState.Run;
         followCamera.useTimeScale = true;
         followCamera.SetToOldCamera(1);
-        TimeManager.scale = 1f; ;
+        TimeManager.scale = 1f;
     }
 
     public void SetSavePoint(Transform target)

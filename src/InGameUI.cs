@@ -210,7 +210,7 @@ public class InGameUI : MonoBehaviour {
 	/// </summary>
 	public static string GetTimeText(float value){
 		int m = (int)(value / 60);
-		int s = (int)((value ) - m * 60);
+		int s = (int)(value - m * 60);
 		return m.ToString("00") +":"+ s.ToString("00");
 	}
 

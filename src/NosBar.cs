@@ -31,7 +31,7 @@ public class NosBar : MonoBehaviour {
 		isColorChange = true;
 		valueBar.color = oldColor;
 		// Yoyo loop toward white every 0.3 s with no end; it runs until StopChangeColor kills it.
-		valueBar.DOColor(new Color(1,1,1),0.3f).SetEase(Ease.InOutSine).SetLoops(-1,LoopType.Yoyo);
+		valueBar.DOColor(Color.white,0.3f).SetEase(Ease.InOutSine).SetLoops(-1,LoopType.Yoyo);
 	}
 
 	void StopChangeColor(){

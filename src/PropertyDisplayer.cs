@@ -121,12 +121,12 @@ public class PropertyDisplayer : MonoBehaviour
             }
             else
             {
-                result = (value).ToString(valueFormat);
+                result = value.ToString(valueFormat);
             }
         }
         else
         {
-            result = (value).ToString();
+            result = value.ToString();
         }
         return result;
     }

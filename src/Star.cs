@@ -14,7 +14,7 @@ public class Star : MonoBehaviour
 
 	void Start ()
     {
-        if (GDEDataExtensions.IsNullOrEmpty<GameDataEditor.GDERoadPropsData>(starData))
+        if (GDEDataExtensions.IsNullOrEmpty(starData))
         {
             starData = GDEDataExtensions.TryGetCustom<GameDataEditor.GDERoadPropsData>("star");
         }

@@ -23,7 +23,7 @@ public class ToBreakItem : MonoBehaviour {
     public bool isHit = false;
     private static GameDataEditor.GDERoadPropsData GetItemData(string itemName)
     {
-        int i =itemDataList.Count==0? -1: GDEDataExtensions.GetElementIndex<GameDataEditor.GDERoadPropsData>(itemDataList, itemName);
+        int i =itemDataList.Count==0? -1: GDEDataExtensions.GetElementIndex(itemDataList, itemName);
         if (i != -1)
         {
             return itemDataList[i];

@@ -686,11 +686,9 @@ namespace UITween_OldVersion
 
             for (int i = 0; i < UITweenArray.Length; i++)
             {
+                if (UITweenArray[i].tweenName == tweenId)
                 {
-                    if (UITweenArray[i].tweenName == tweenId)
-                    {
-                        UITweenArray[i].Show();
-                    }
+                    UITweenArray[i].Show();
                 }
             }
         }
@@ -700,11 +698,9 @@ namespace UITween_OldVersion
 
             for (int i = 0; i < UITweenArray.Length; i++)
             {
+                if (UITweenArray[i].tweenName == tweenId)
                 {
-                    if (UITweenArray[i].tweenName == tweenId)
-                    {
-                        UITweenArray[i].Hide();
-                    }
+                    UITweenArray[i].Hide();
                 }
             }
         }
