@@ -54,8 +54,7 @@ public class InGame : MonoBehaviour {
     private Transform savePoint;
     private bool useOtherCamera = false;
     /// <summary>
-    /// Never incremented in the shown code, so the timed out-of-bounds reset in GameDeal only
-    /// starts if other code raises it.
+    /// Never incremented, so the timed out-of-bounds reset in GameDeal never starts.
     /// </summary>
     private int outSideCount = 0;
     public float outSideTime = 0;

@@ -34,7 +34,7 @@ public class LevelPageFix : MonoBehaviour,IPointerUpHandler,IPointerDownHandler
 		// This opens on the page holding the current level, e.g. level 6 gives (6-1)/4 = page 1.
 		nowpage=(Main.Sington().nowLevel-1)/4;
 		maxPage=level_page_sum-1;
-		bool UnlockNextLevel = false;
+		bool previousUnlocked = false;
 
 		for(int i=0;i<levelKeys.Count;i++)
 		{
@@ -51,11 +51,11 @@ public class LevelPageFix : MonoBehaviour,IPointerUpHandler,IPointerDownHandler
 
 
 			// 增加广告的逻辑
-			if (!levelData.isunlock && UnlockNextLevel) {
+			if (!levelData.isunlock && previousUnlocked) {
 				levelBarClone.GetComponent<LevelBar>().AddAd();
 			}
 			// 上一关卡解锁，此关卡没解锁,加观看按钮
-			UnlockNextLevel = levelData.isunlock;
+			previousUnlocked = levelData.isunlock;
 
 			levelBarClone.name=levelKeys[i];
 			levelList.Add(levelBarClone.GetComponent<RectTransform>());

@@ -128,8 +128,8 @@ public class LevelSelect : MonoBehaviour
   [ContextMenu("FreshMapPosition")]
   public void FreshMapPosition()
   {
-    int nowLevelCount = Main.Sington().GetUserData().nowlevel;
-    int index = nowLevelCount - 1;
+    int nowLevel = Main.Sington().GetUserData().nowlevel;
+    int index = nowLevel - 1;
     // nowlevel is one-based and must be within 1..levels.Count. If the current level is scored and
     // the next is unlocked but unscored, the map targets the next level.
     if (levels[index].data.score > 0 && index < levels.Count-1 && levels[index+1].data.isunlock && levels[index+1].data.score == 0)

@@ -9,9 +9,9 @@ public class NextLevelIsUnlock : MonoBehaviour
 
     public void CheckShow()
     {
-        var nextEnergy = Main.GetLevelData(Main.Sington().GetUserData().nowlevel + 1);
+        var nextLevel = Main.GetLevelData(Main.Sington().GetUserData().nowlevel + 1);
         // Only hides when there is no next level or it is already unlocked.
-        if (nextEnergy.IsNullOrEmpty() || nextEnergy.isunlock)
+        if (nextLevel.IsNullOrEmpty() || nextLevel.isunlock)
         {
             gameObject.SetActive(false);
         }

@@ -36,8 +36,8 @@ public class SkipLevelButton:SDKComponent
     {
         MasterAudio.StopEverything();
         
-        var nextEnergy = Main.GetLevelData(Main.Sington().nowLevel + 1);
-        nextEnergy.isunlock = true;
+        var nextLevel = Main.GetLevelData(Main.Sington().nowLevel + 1);
+        nextLevel.isunlock = true;
 
         InGame.single.ui.NextLevel();
     }    
