@@ -1,6 +1,6 @@
 using Xunit;
 
-/// <summary>The progress rule the screens rest on: medal tiers.</summary>
+/// <summary>Medal tiers of the saved progress.</summary>
 public class DataTests : HostTest
 {
     [Fact]

@@ -6,7 +6,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>The garage, level select and progress jobs (issue 8), played through the host as a player does.</summary>
+/// <summary>The garage, the level select and saved progress, played through the host as a player does.</summary>
 public class GarageTests : HostTest
 {
     static T Record<T>(string key) where T : IGDEData, new()
@@ -156,7 +156,7 @@ public class GarageTests : HostTest
         Assert.Equal("car1_Nos8", Record<GDECarData>("car1").nowNos.Key);
     }
 
-    /// <summary>Paint (job 5) and wheels (job 6): the same list rules over the car's paint_list and wheel_list.</summary>
+    /// <summary>Paint and wheels: the same list rules over the car's paint_list and wheel_list.</summary>
     [Theory]
     [InlineData("Paint", "PaintButton", "PaintList")]
     [InlineData("Wheel", "WheelButton", "WheelList")]

@@ -5,7 +5,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>Starts a level the way the walks do: the mode tip closed, the car on the first road segment and grounded.</summary>
+/// <summary>Starts a level as a player does: the mode tip closed, the car on the first road segment and grounded.</summary>
 public abstract class LevelTest : HostTest
 {
     protected LevelTest(bool editor = false) : base(editor) { }
@@ -13,7 +13,7 @@ public abstract class LevelTest : HostTest
     protected static CarInput Car { get { return InGame.single.car; } }
     protected static VehicleController Vehicle { get { return Car.GetVehicleController(); } }
     protected static WheelCollider Wheel(int i) { return Vehicle.Wheels[i].Collider; }
-    protected static string Camera() { return InGame.single.followCamera.pointList[InGame.single.followCamera.nowIndex].name; }
+    protected static string CameraPreset() { return InGame.single.followCamera.pointList[InGame.single.followCamera.nowIndex].name; }
 
     protected static void Play(int level = 1, string scene = "Level")
     {
@@ -49,7 +49,7 @@ public abstract class LevelTest : HostTest
 
 public class LevelTests : LevelTest
 {
-    // README and CI: level 1 starts with its mode, targets and a timer counting up.
+    // Level 1 starts with its mode, targets and a timer counting up.
     [Fact]
     public void LevelOneStartsWithItsModeTargetsAndTimer()
     {
@@ -63,7 +63,7 @@ public class LevelTests : LevelTest
         Assert.Equal("00:03", TextOf("Time"));
     }
 
-    // 1. A timed break level with the chosen car: mode, targets, countdown, the car's stats, the tip only once.
+    // A timed break level with the chosen car: mode, targets, countdown, the car's stats, the tip only once.
     [Fact]
     public void LevelStartsFromItsDataWithTheChosenCar()
     {
@@ -92,7 +92,7 @@ public class LevelTests : LevelTest
         Assert.DoesNotContain("ModesSelectPanel", Host.Show());
     }
 
-    // 2. Throttle, steering easing at the saved slider rate, tilt steering, speed readout, brake, straightening.
+    // Throttle, steering easing at the saved slider rate, tilt steering, speed readout, brake, straightening.
     [Fact]
     public void ButtonsDriveAndSteerTheWheels()
     {
@@ -133,7 +133,7 @@ public class LevelTests : LevelTest
         Assert.False(InGame.single.IsDrifting());
     }
 
-    // 3. Boost torque and top speed, the tank draining to empty, the nitro bar and the boost camera.
+    // Boost torque and top speed, the tank draining to empty, the nitro bar and the boost camera.
     [Fact]
     public void NitroBoostsUntilTheTankIsEmpty()
     {
@@ -146,7 +146,7 @@ public class LevelTests : LevelTest
         Assert.InRange(Car.nowNos, tank - 1.1f, tank - 0.95f);
         Assert.Equal(Car.GetNowNosValue(), Host.Find("NosValue").GetComponent<Image>().fillAmount, 1);
         Assert.True(DG.Tweening.DOTween.IsTweening(Host.Find("NosValue").GetComponent<Image>()));
-        Assert.Equal("CarBoost", Camera());
+        Assert.Equal("CarBoost", CameraPreset());
         Assert.True(Shakes());
 
         Run("speed 60", "wait 0.2");
@@ -155,18 +155,18 @@ public class LevelTests : LevelTest
         Assert.False(Vehicle.boost);
         Assert.Equal(0f, Car.nowNos);
         Assert.Equal(new Color(0, 0.5f, 1), Host.Find("NosValue").GetComponent<Image>().color);
-        Assert.Equal("Car0", Camera());
+        Assert.Equal("Car0", CameraPreset());
         Assert.False(Shakes());
     }
 
-    // 4. Brake at throttle drifts: the notice counts up and pays on its end; a wall hit fails it; leaving the ground ends it.
+    // Brake at throttle drifts: the notice counts up and pays on its end; a wall hit fails it; leaving the ground ends it.
     [Fact]
     public void DriftPaysItsTimeUnlessAWallIsHit()
     {
         Play();
         Run("press Throttle", "speed 20", "press Brake", "release Brake", "wait 0.3");
         Assert.True(InGame.single.IsDrifting());
-        Assert.Equal("CarDrifting", Camera());
+        Assert.Equal("CarDrifting", CameraPreset());
         string notice = TextOf("Info");
         Assert.Equal("+" + InGame.single.GetDriftScore(), notice.Split('\n').Last());
         Run("wait 2.8");
@@ -186,7 +186,7 @@ public class LevelTests : LevelTest
         Assert.True(InGame.single.score > paid);
     }
 
-    // 5. A swipe in the air turns the car; landing after it pays, landing during it crashes and returns it.
+    // A swipe in the air turns the car; landing after it pays, landing during it crashes and returns it.
     [Fact]
     public void AirStuntPaysOnAGoodLandingAndCrashesOnABadOne()
     {
@@ -213,7 +213,7 @@ public class LevelTests : LevelTest
         Assert.True(Blinks());
     }
 
-    // 6. A tilt ramp with the car leaning its way: two wheels, a stunt point, the balance bar, the tilt score at the end.
+    // A tilt ramp with the car leaning its way: two wheels, a stunt point, the balance bar, the tilt score at the end.
     [Fact]
     public void TiltRampDrivesOnTwoWheels()
     {
@@ -238,7 +238,7 @@ public class LevelTests : LevelTest
         Assert.InRange(InGame.single.score - before, 200, 1300);
     }
 
-    // 7. Each break item pays its data once, with its name; the group pays once; the car is slowed once.
+    // Each break item pays its data once, with its name; the group pays once; the car is slowed once.
     [Fact]
     public void BreakItemsPayTheirDataOnce()
     {
@@ -283,7 +283,7 @@ public class LevelTests : LevelTest
         Assert.Equal(1750, InGame.single.score);
     }
 
-    // 8. A star adds a star and its score once and is gone.
+    // A star adds a star and its score once and is gone.
     [Fact]
     public void StarIsCollectedOnce()
     {
@@ -296,7 +296,7 @@ public class LevelTests : LevelTest
         Assert.Equal(stars - 1, UnityEngine.Object.FindObjectsOfType<Star>().Length);
     }
 
-    // 9. The giant pays its special stunt when the third gate is passed.
+    // The giant pays its special stunt when the third gate is passed.
     [Fact]
     public void GiantPaysAfterItsThirdGate()
     {
@@ -310,24 +310,24 @@ public class LevelTests : LevelTest
         Assert.Throws<ArgumentException>(() => Host.Find("GiantGate1"));
     }
 
-    // 10. The follow camera's presets: in the air, on the ground, a trigger's preset and the fixed point.
+    // The follow camera's presets: in the air, on the ground, a trigger's preset and the fixed point.
     [Fact]
     public void CameraFollowsTheStateAndTheTriggers()
     {
         Play();
         Run("ground off", "wait 0.4");
-        Assert.Equal("Car0", Camera());
+        Assert.Equal("Car0", CameraPreset());
         Run("wait 0.3");
-        Assert.Equal("InAir", Camera());
+        Assert.Equal("InAir", CameraPreset());
         Run("ground on", "wait 0.1");
-        Assert.Equal("Car0", Camera());
+        Assert.Equal("Car0", CameraPreset());
 
         Run("touch CameraZone", "ground off", "wait 1");
-        Assert.Equal("Car1", Camera());
+        Assert.Equal("Car1", CameraPreset());
         Run("click Pause", "click Continue", "wait 0.1");
-        Assert.Equal("Car1", Camera());
+        Assert.Equal("Car1", CameraPreset());
         Run("ground on", "leave CameraZone", "wait 0.1");
-        Assert.Equal("Car0", Camera());
+        Assert.Equal("Car0", CameraPreset());
 
         var follow = InGame.single.followCamera;
         Run("touch FixedCameraZone", "wait 0.1");
@@ -338,7 +338,7 @@ public class LevelTests : LevelTest
         Assert.True(follow.enabled);
     }
 
-    // 11. A speed limit caps the speed; a fix-position ramp centres and straightens the car; a fast ground raises the top speed.
+    // A speed limit caps the speed; a fix-position ramp centres and straightens the car; a fast ground raises the top speed.
     [Fact]
     public void SpeedZonesChangeTheCarsSpeedAndLine()
     {
@@ -361,7 +361,7 @@ public class LevelTests : LevelTest
         Assert.Equal(31f, Car.Rigid.velocity.magnitude, 1);
     }
 
-    // 12. Righting an upturned car, a wall hit, out of bounds and the reset button.
+    // Righting an upturned car, a wall hit, out of bounds and the reset button.
     [Fact]
     public void ResetsPutTheCarBack()
     {
@@ -386,7 +386,7 @@ public class LevelTests : LevelTest
         Near(Host.Find("Road2/SavePoint").transform.position, Car.transform.position);
     }
 
-    // 13. A timed level counts down, ticks under five seconds and ends in "Time's up" and the results, paid once.
+    // A timed level counts down, ticks under five seconds and ends in "Time's up" and the results, paid once.
     [Fact]
     public void TimedLevelEndsWhenTheTimeIsUp()
     {
@@ -405,7 +405,7 @@ public class LevelTests : LevelTest
         Assert.Equal(1000 + 11, Main.Sington().GetUserData().coin);
     }
 
-    // 14. The finish door: the results rows, coins, best score, medals and the next level unlocked.
+    // The finish door: the results rows, coins, best score, medals and the next level unlocked.
     [Fact]
     public void FinishShowsTheResultsAndSavesProgress()
     {
@@ -442,14 +442,14 @@ public class LevelTests : LevelTest
         Assert.Equal(1.3f, Host.Find("Levels").transform.localScale.x, 2);
     }
 
-    // 15. Pause and continue, restart, next level through loading, a locked next level to the garage, after the last level to the level select.
+    // Pause and continue, restart, next level through loading, a locked next level to the garage, after the last level to the level select.
     [Fact]
     public void MenuButtonsPauseRestartAndLeave()
     {
         Play();
         Run("click Pause");
         Assert.Equal(0f, TimeManager.scale);
-        Assert.Equal("Pause", Camera());
+        Assert.Equal("Pause", CameraPreset());
         float time = InGame.single.time;
         Run("wait 2");
         Assert.Equal(time, InGame.single.time);
@@ -484,7 +484,7 @@ public class LevelTests : LevelTest
         Assert.Contains("LevelSelectPanel", Host.Show());
     }
 
-    // 16. The skip button opens the next level and goes there.
+    // The skip button opens the next level and goes there.
     [Fact]
     public void SkipLevelOpensAndLoadsTheNextLevel()
     {
@@ -497,7 +497,7 @@ public class LevelTests : LevelTest
         Assert.Equal(InGame.GameMode.BreakMode, InGame.single.gameMode);
     }
 
-    // 17. Tutorial cubes show their tips with time stopped; the close button or, for tip 1, a swipe resumes.
+    // Tutorial cubes show their tips with time stopped; the close button or, for tip 1, a swipe resumes.
     [Fact]
     public void TutorialCubesShowTipsWithTimeStopped()
     {
@@ -517,7 +517,7 @@ public class LevelTests : LevelTest
         Assert.Throws<ArgumentException>(() => Host.Find("TutorialPanel"));
     }
 
-    // 18. The scenery and small components no other test reaches.
+    // The scenery and small components.
     [Fact]
     public void SceneryDoesWhatItSays()
     {
@@ -569,7 +569,7 @@ public class LevelTests : LevelTest
         Assert.All(group.GetComponentsInChildren<Transform>(), t => Assert.Equal("RoadItem", LayerMask.LayerToName(t.gameObject.layer)));
     }
 
-    // Rule: a tilt ramp refuses a car that does not lean its way.
+    // A tilt ramp refuses a car that does not lean its way.
     [Fact]
     public void TiltRampRefusesACarNotLeaningItsWay()
     {
@@ -582,7 +582,7 @@ public class LevelTests : LevelTest
         Assert.True(Car.GetIsTilting());
     }
 
-    // Rule: an item with no name only plays its sound.
+    // An item with no name only plays its sound.
     [Fact]
     public void DestroyItemWithNoNameAddsNothing()
     {
@@ -596,7 +596,7 @@ public class LevelTests : LevelTest
         Assert.Empty(Host.Find("StuntInfo").GetComponent<StuntInfoPanel>().barlist);
     }
 
-    // Rule: the nitro tank stays between empty and its size.
+    // The nitro tank stays between empty and its size.
     [Fact]
     public void NitroTankIsClampedToItsSize()
     {
@@ -607,7 +607,7 @@ public class LevelTests : LevelTest
         Assert.Equal(0f, Car.nowNos);
     }
 
-    // Rule: the speed cap lowers the horizontal speed and keeps the vertical one.
+    // The speed cap lowers the horizontal speed and keeps the vertical one.
     [Fact]
     public void SpeedCapKeepsTheVerticalSpeed()
     {
@@ -624,7 +624,7 @@ public class LevelEditorTests : LevelTest
 {
     public LevelEditorTests() : base(true) { }
 
-    // 2, 3, 5 and the parked CAR in the editor: arrow axes, F brake, B boost, number keys for stunts, H to hold the heading.
+    // The parked CAR and the editor keys: arrow axes, F brake, B boost, number keys for stunts, H to hold the heading.
     [Fact]
     public void KeysDriveBoostAndStunt()
     {
