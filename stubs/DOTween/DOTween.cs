@@ -60,12 +60,12 @@ namespace DG.Tweening
 
     public static class ShortcutExtensions
     {
-        static float[] A(Vector3 v) { return new float[] { v.x, v.y, v.z }; }
-        static Vector3 V3(float[] a) { return new Vector3(a[0], a[1], a[2]); }
-        static float[] A(Color c) { return new float[] { c.r, c.g, c.b, c.a }; }
-        static Color C(float[] a) { return new Color(a[0], a[1], a[2], a[3]); }
+        static float[] ToArray(Vector3 v) { return new float[] { v.x, v.y, v.z }; }
+        static Vector3 ToVector3(float[] a) { return new Vector3(a[0], a[1], a[2]); }
+        static float[] ToArray(Color c) { return new float[] { c.r, c.g, c.b, c.a }; }
+        static Color ToColor(float[] a) { return new Color(a[0], a[1], a[2], a[3]); }
 
-        static Tweener Made(Tweener t)
+        static Tweener ApplyIfInstant(Tweener t)
         {
             if (t.duration <= 0) t.ApplyAtOnce();
             return t;
@@ -73,13 +73,13 @@ namespace DG.Tweening
 
         static Tweener Vec(Component c, Func<Vector3> get, Action<Vector3> set, Vector3 end, float d)
         {
-            return Made(new ValueTweener(c, () => A(get()), a => set(V3(a)), A(end), d));
+            return ApplyIfInstant(new ValueTweener(c, () => ToArray(get()), a => set(ToVector3(a)), ToArray(end), d));
         }
 
         static Tweener Axis(Component c, Func<Vector3> get, Action<Vector3> set, int axis, float end, float d)
         {
-            return Made(new ValueTweener(c, () => new float[] { A(get())[axis] },
-                a => { float[] v = A(get()); v[axis] = a[0]; set(V3(v)); }, new float[] { end }, d));
+            return ApplyIfInstant(new ValueTweener(c, () => new float[] { ToArray(get())[axis] },
+                a => { float[] v = ToArray(get()); v[axis] = a[0]; set(ToVector3(v)); }, new float[] { end }, d));
         }
 
         public static Tweener DOMove(this Transform t, Vector3 endValue, float duration)
@@ -109,12 +109,12 @@ namespace DG.Tweening
 
         public static Tweener DORotate(this Transform t, Vector3 endValue, float duration, RotateMode mode = RotateMode.Fast)
         {
-            return Made(new RotateTweener(t, false, endValue, duration, mode));
+            return ApplyIfInstant(new RotateTweener(t, false, endValue, duration, mode));
         }
 
         public static Tweener DOLocalRotate(this Transform t, Vector3 endValue, float duration, RotateMode mode = RotateMode.Fast)
         {
-            return Made(new RotateTweener(t, true, endValue, duration, mode));
+            return ApplyIfInstant(new RotateTweener(t, true, endValue, duration, mode));
         }
 
         public static Tweener DOScale(this Transform t, Vector3 endValue, float duration)
@@ -135,7 +135,7 @@ namespace DG.Tweening
         /// <summary>Shakes the local position; randomness and snapping are ignored (the direction is fully random).</summary>
         public static Tweener DOShakePosition(this Transform t, float duration, float strength = 1, int vibrato = 10, float randomness = 90, bool snapping = false)
         {
-            return Made(new ShakeTweener(t, duration, strength, vibrato));
+            return ApplyIfInstant(new ShakeTweener(t, duration, strength, vibrato));
         }
 
         public static Tweener DOAnchorPos3D(this RectTransform t, Vector3 endValue, float duration)
@@ -145,23 +145,23 @@ namespace DG.Tweening
 
         public static Tweener DOSizeDelta(this RectTransform t, Vector2 endValue, float duration)
         {
-            return Made(new ValueTweener(t, () => new float[] { t.sizeDelta.x, t.sizeDelta.y },
+            return ApplyIfInstant(new ValueTweener(t, () => new float[] { t.sizeDelta.x, t.sizeDelta.y },
                 a => t.sizeDelta = new Vector2(a[0], a[1]), new float[] { endValue.x, endValue.y }, duration));
         }
 
         public static Tweener DOColor(this Graphic g, Color endValue, float duration)
         {
-            return Made(new ValueTweener(g, () => A(g.color), a => g.color = C(a), A(endValue), duration));
+            return ApplyIfInstant(new ValueTweener(g, () => ToArray(g.color), a => g.color = ToColor(a), ToArray(endValue), duration));
         }
 
         public static Tweener DOColor(this SpriteRenderer r, Color endValue, float duration)
         {
-            return Made(new ValueTweener(r, () => A(r.color), a => r.color = C(a), A(endValue), duration));
+            return ApplyIfInstant(new ValueTweener(r, () => ToArray(r.color), a => r.color = ToColor(a), ToArray(endValue), duration));
         }
 
         public static Tweener DOFade(this Graphic g, float endValue, float duration)
         {
-            return Made(new ValueTweener(g, () => new float[] { g.color.a },
+            return ApplyIfInstant(new ValueTweener(g, () => new float[] { g.color.a },
                 a => { Color c = g.color; c.a = a[0]; g.color = c; }, new float[] { endValue }, duration));
         }
 

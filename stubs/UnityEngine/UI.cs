@@ -1,8 +1,25 @@
-// Stand-in for the Unity engine's UI (UnityEngine.UI, UnityEngine.Events, UnityEngine.EventSystems): no layout or drawing.
+// Stand-in for the Unity engine's UI (UnityEngine's TextGenerator, CanvasGroup and UIVertex; UnityEngine.UI, UnityEngine.Events,
+// UnityEngine.EventSystems): no layout or drawing.
 using System;
 using System.Collections.Generic;
 using UnityEngine.Events;
 using UnityEngine.EventSystems;
+
+namespace UnityEngine
+{
+    /// <summary>No text is laid out.</summary>
+    public class TextGenerator
+    {
+        public int fontSizeUsedForBestFit { get { return 0; } }
+    }
+
+    public sealed class CanvasGroup : Component
+    {
+        public float alpha = 1;
+    }
+
+    public struct UIVertex { }
+}
 
 namespace UnityEngine.Events
 {
@@ -64,12 +81,6 @@ namespace UnityEngine.UI
         public virtual Color color { get; set; } = Color.white;
     }
 
-    /// <summary>No text is laid out.</summary>
-    public class TextGenerator
-    {
-        public int fontSizeUsedForBestFit { get { return 0; } }
-    }
-
     public class Text : Graphic
     {
         public string text = "";
@@ -120,13 +131,6 @@ namespace UnityEngine.UI
             }
         }
     }
-
-    public sealed class CanvasGroup : Component
-    {
-        public float alpha = 1;
-    }
-
-    public struct UIVertex { }
 
     /// <summary>The pre-5.2 vertex effect; nothing is drawn, so it changes no vertices.</summary>
     public class Shadow : UIBehaviour
